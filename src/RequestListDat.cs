@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RequestListDat : MonoBehaviour
+{
+	public GameObject SendLives;
+}
