@@ -465,7 +465,11 @@ public class FrozenLvlsCreation : MonoBehaviour
         }
 
         // If no button matched to_lno, the destination stays at the origin.
-        iTween.MoveTo(fc, iTween.Hash("x", dest_lvl_pos.x,"y", dest_lvl_pos.y, "time", 2, "delay", 1, "easeType", iTween.EaseType.easeOutSine));
+        // A walk to a new level ends in moveIconPos, which opens the target board there.
+        if (isnewlevel)
+            iTween.MoveTo(fc, iTween.Hash("x", dest_lvl_pos.x,"y", dest_lvl_pos.y, "time", 2, "delay", 1, "easeType", iTween.EaseType.easeOutSine, "oncomplete", "moveIconPos", "oncompletetarget", gameObject));
+        else
+            iTween.MoveTo(fc, iTween.Hash("x", dest_lvl_pos.x,"y", dest_lvl_pos.y, "time", 2, "delay", 1, "easeType", iTween.EaseType.easeOutSine));
 
     }
 

@@ -190,12 +190,12 @@ public class GSConfig : MonoBehaviour
 	{
         if (Prime31.PlayGameServices.isSignedIn())
         {		
-            GameConfigs2015.ShowAchievementsOnSignIn = false;
+            gameConfigs.ShowAchievementsOnSignIn = false;
             Prime31.PlayGameServices.showAchievements();
         }
         else
         {
-            GameConfigs2015.ShowAchievementsOnSignIn = true;
+            gameConfigs.ShowAchievementsOnSignIn = true;
             Prime31.PlayGameServices.authenticate();
         }
 	}
@@ -206,12 +206,12 @@ public class GSConfig : MonoBehaviour
 	{
         if (Prime31.PlayGameServices.isSignedIn())
         {		
-            GameConfigs2015.ShowLeaderBoardsOnSignIn = false;
+            gameConfigs.ShowLeaderBoardsOnSignIn = false;
             Prime31.PlayGameServices.showLeaderboard(LeaderBoardID);
         }
         else
         {
-           GameConfigs2015.ShowLeaderBoardsOnSignIn = true;
+           gameConfigs.ShowLeaderBoardsOnSignIn = true;
             Prime31.PlayGameServices.authenticate();
         }
 	}

@@ -46,6 +46,12 @@ public class InAppPurchaseManager : MonoBehaviour
 		this.Invoke ("initQueryInventory", 5.0f);
 	}
 
+	// The events are static: the manager of an earlier scene, left subscribed, would credit a pack again.
+	void OnDestroy ()
+	{
+		GoogleIABManager.consumePurchaseSucceededEvent -= consumePurchaseSucceededEvent;
+	}
+
 	void initQueryInventory ()
 	{
 			GoogleIAB.queryInventory (allSkus);

@@ -57,7 +57,7 @@ public class LcFBShare : MonoBehaviour {
     void GotoLevelSelection()
     {
         // A pending booster unlock is shown instead of loading LevelSelection.
-        if(levelCompleteScriptNSR.obj.boosterunlock)
+        if(levelCompleteScriptNSR.obj.boosterUnlocked)
         {
             levelCompleteScriptNSR.obj.showUnlockBooster();
         }

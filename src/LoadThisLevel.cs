@@ -52,7 +52,7 @@ public class LoadThisLevel : MonoBehaviour {
 			gm.transparentBg.SetActive(false);
 			gm.NewUserHelpa.SetActive(false);
 		}else if (name=="Exit"){
-			QuitBoard.obj.ShowQuitBoard();
+			StartCoroutine(QuitBoard.obj.ShowQuitBoard());
 			GameManager.gamePaused=true;
 		}
 	}
@@ -217,6 +217,7 @@ public class LoadThisLevel : MonoBehaviour {
 	void setLockAndUnlock(){
 		//First level level always unlocked
 
+		isLocked = clevel > PlayerPrefs.GetInt(StoreManager.levelsUnlockedStr);
 
 		if (clevel <= PlayerPrefs.GetInt(StoreManager.levelsUnlockedStr)){
 			lockLevel.gameObject.SetActive(false);

@@ -6,7 +6,8 @@ public class Player
 	
 	public string FirstName;
 	public string Name;
-	public string FacebookId;
+	public string FacebookID;
+	public int LevelsFinished;
 	public Texture ProfilePic;
 	public int Score;
 	/// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using com.ootii.Messages;
-using SIS;
 
 /// <summary>
 /// Drives every in-game pop-up. The last instance to run Awake is published in obj, and the static
@@ -172,6 +170,7 @@ public class PopUpNavigator : MonoBehaviour {
 		music_off.SetActive(false);	
 		SETTINGUTILS.music = true;
 		SETTINGUTILS.saveMusicKey ();
+		RPlayer.obj.EnableMusic();
 	}
 	
 	public void MusicOff(){
@@ -295,7 +294,7 @@ public class PopUpNavigator : MonoBehaviour {
 				}
 				PlayerPrefs.SetString(StoreManager.levelstarsStr, savedString.ToString());	
 			}
-			else if(bar.barDisplay > 35 && bar.barDisplay <= 59)
+			else if(bar.barDisplay > 35)
 			{
 				char[] savedStringArray = PlayerPrefs.GetString(StoreManager.levelstarsStr).ToCharArray();
 				int savedStringArrayInt = int.Parse(savedStringArray[MironoLevelParserXML.currentLevel - 1].ToString());

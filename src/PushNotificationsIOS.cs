@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 #if UNITY_IOS
 using NotificationServices = UnityEngine.iOS.NotificationServices;

@@ -79,7 +79,7 @@ public class PushNotificator : MonoBehaviour
 				// The grant time is stored as a DateTime string in the current culture, so readers
 				// of "GivenLives" must parse it the same way.
 				PlayerPrefs.SetString("GivenLives",System.DateTime.Now.ToString());
-				GameConfigs2015.mee.GotUnlimitedLives=true;
+				gameConfigs.mee.GotUnlimitedLives=true;
 			}
 		}catch(Exception){
 			Debug.Log("Got Exception in deserializing unlimi");

@@ -30,8 +30,8 @@ public class ShuffleAnimation : MonoBehaviour {
 		// Captures the scene scale as PlayAnim's target, then hides the object. The parameterless
 		// Reset only hides it.
 		Reset(true);
-		// CheckSkipLevelButton runs whenever GameConfigs2015 raises CheckSkipLevelEvent.
-		GameConfigs2015.CheckSkipLevelEvent += CheckSkipLevelButton;
+		// CheckSkipLevelButton runs whenever gameConfigs raises CheckSkipLevelEvent.
+		gameConfigs.CheckSkipLevelEvent += CheckSkipLevelButton;
 	}
 	public void CheckSkipLevelButton() {
 		// Reads attribute "On" of the first gameconfigs/skip node. A missing node or attribute

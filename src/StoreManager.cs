@@ -92,6 +92,7 @@ public class StoreManager : MonoBehaviour {
     void Awake(){
 
 		initKEYS ();
+		SetPrefs ();
 
 
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Shows three help cards one at a time; helpIndex holds the visible card, from 1 to 3.

@@ -479,10 +479,13 @@ public class levelCompleteScriptNSR : MonoBehaviour
 	void startAnimationNow()
 	{
 		ShowingFriendsProfiles();
+		checkUnlock();
+		// With a beaten friend, the reveal follows when LcFBShare's pop-up closes.
+		if (boosterUnlocked && !IsFBscoreBeated)
+			Invoke("showUnlockBooster", 2.5f);
         
 		// Stars are checked in order, so the praise word ends on the highest tier: 1 star gives
-		// AMAZING, 2 give AWESOME, 3 give FANTASTIC. The else on the 3-star test means 1 or 2
-		// stars end as EXCELLENT, which replaces the earlier word. 0 stars also gives EXCELLENT.
+		// AMAZING, 2 give AWESOME, 3 give FANTASTIC; 0 stars gives EXCELLENT.
 		if (bar.StarCount > 0)
 		{
 			iTween.ScaleTo(LCStar1, iTween.Hash("x", (1), "y", (1), "time", 0.3f, "delay", 1, "easetype", "easeincubic"));
@@ -512,7 +515,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 			Invoke("playStar3Sou",2.1f);
 			LCPraisingWord.text = "FANTASTIC";
 		}
-		else
+		if (bar.StarCount == 0)
 		{
 			LCPraisingWord.text = "EXCELLENT";
 		}
@@ -603,12 +606,14 @@ public class levelCompleteScriptNSR : MonoBehaviour
 	public void mouseControlDownPlains()
 	{
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		// The ray only reaches 100 units. Hits are only logged here, and no button action is
-		// triggered.
+		// The ray only reaches 100 units. A hit on Close, Next or the beaten-friend pop-up's close
+		// runs that button's action.
 		if (Physics.Raycast(ray, out hit, 100))
 		{
 			print("bbbbbbbbbbb" + hit.transform.name);
-			
+			if (hit.transform.gameObject == levelComClose) levelComCloseFun();
+			else if (hit.transform.gameObject == nextBtnLevelCom) levelComNextFun();
+			else if (hit.transform.gameObject == FBCompareCloseBtn) LcFBShare.Obj.FBpopupClose();
 		}
 	}
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Timers;
-using Facebook.Unity;
 using PlayFab;
 using PlayFab.ClientModels;
 
@@ -41,9 +40,9 @@ public class levelFailedScriptNSR : MonoBehaviour
         RPlayer.obj.PlayClip(1, 1000);
         Invoke("playBGSound", 3);
         if (!LController.ChallengeMode)
-            levelText.text = "Level " + BalaLevelParserXML.currentLevel;
+            levelText.text = "Level " + MironoLevelParserXML.currentLevel;
         else
-            levelText.text = "Level " + (BalaLevelParserXML.currentLevel - 999);
+            levelText.text = "Level " + (MironoLevelParserXML.currentLevel - 999);
 
         iTween.ScaleTo(closeBtn, iTween.Hash("x", 1f, "y", 1f, "time", 1, "delay", 2, "easetype", iTween.EaseType.easeOutElastic));
         iTween.FadeTo(closeBtn, iTween.Hash("alpha", 1, "time", 0.5, "delay", 2, "easetype", "easeincubic"));
@@ -70,6 +69,8 @@ public class levelFailedScriptNSR : MonoBehaviour
 
         Invoke("scaleIn", 0);
 
+        // Challenge levels (1000 and up) keep no best score, as on the level complete screen.
+        if (!LController.ChallengeMode) {
         // Loads the per-level best scores, one slot per level, indexed by level number minus one.
         High_Score = PlayerPrefsX.GetIntArray("HighScore", 0, FrozenLvlsCreation.totallevels);
 
@@ -77,15 +78,16 @@ public class levelFailedScriptNSR : MonoBehaviour
         // levels were added.
         SetHighScoresOnUpdate();
 
-        if (High_Score[BalaLevelParserXML.currentLevel - 1] < JMFUtils.gm.score)
+        if (High_Score[MironoLevelParserXML.currentLevel - 1] < JMFUtils.gm.score)
         {
-            High_Score[BalaLevelParserXML.currentLevel - 1] = (int)JMFUtils.gm.score;
+            High_Score[MironoLevelParserXML.currentLevel - 1] = (int)JMFUtils.gm.score;
             PlayerPrefsX.SetIntArray("HighScore", High_Score);
             // Reread so the field matches what was stored.
             High_Score = PlayerPrefsX.GetIntArray("HighScore");
         }
-        print("My Current level Best score : " + BalaLevelParserXML.currentLevel + " : " + High_Score[BalaLevelParserXML.currentLevel - 1]);
+        print("My Current level Best score : " + MironoLevelParserXML.currentLevel + " : " + High_Score[MironoLevelParserXML.currentLevel - 1]);
         print("All High Scores : " + High_Score);
+        }
 
 
         Invoke("showUsersList", 1);
@@ -132,14 +134,14 @@ public class levelFailedScriptNSR : MonoBehaviour
 
     void Delayadd()
     {
-        gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page, BalaLevelParserXML.currentLevel);
+        gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page, MironoLevelParserXML.currentLevel);
         // Analytics fires two seconds after the ad actions, so LfAdDelay + 2 seconds after Start.
         Invoke("delayAnalytics", 2);
     }
 
     void delayAnalytics()
     {
-        Analytics.gua.sendEventHit("LF", "L" + BalaLevelParserXML.currentLevel, null, -1);
+        Analytics.gua.sendEventHit("LF", "L" + MironoLevelParserXML.currentLevel, null, -1);
     }
 
     void playBGSound()

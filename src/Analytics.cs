@@ -1,0 +1,1 @@
+public class Analytics { public static GoogleAnalyticsV3 gua = new GoogleAnalyticsV3(); }

@@ -1,0 +1,9 @@
+/// <summary>
+/// One cell of the board: its place {x, y} and the piece standing on it.
+/// </summary>
+public class Board
+{
+	public int[] arrayRef;
+	public GamePiece piece;
+	public PieceDefinition pd { get { return piece.pd; } }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// A piece on the board: its object and its definition (null for a plain piece).
+/// </summary>
+public class GamePiece
+{
+	public GameObject thisPiece;
+	public PieceDefinition pd;
+
+	/// <summary>
+	/// Turns this piece into one of the given definition.
+	/// </summary>
+	public void specialMe(PieceDefinition def)
+	{
+		pd = def;
+		def.onPieceCreated(this);
+	}
+}
