@@ -216,7 +216,6 @@ public class InGameTests : SceneTest
 		QuitBoard.obj.HideQuitBoard();
 		Assert.False(QuitBoard.obj.gameObject.activeSelf);
 		Assert.Empty(Host.Errors);
-		Application.LoadLevel("none"); // the Exit button leaves the map's static event (OnDisable)
 	}
 
 	[Fact]

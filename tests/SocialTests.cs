@@ -8,7 +8,7 @@ using PlayFab.ClientModels;
 using UnityEngine;
 using Xunit;
 
-public class SocialTests : SceneTest, IDisposable
+public class SocialTests : SceneTest
 {
 	FBMainMenu menu;
 	GameObject friends, invitePage, scrollCam;
@@ -68,9 +68,6 @@ public class SocialTests : SceneTest, IDisposable
 		});
 		Host.Frame();
 	}
-
-	// Closing the scene lets its scripts leave the static events (Host.Reset sends nothing).
-	public void Dispose() { Application.LoadLevel("Closed"); }
 
 	TabSelector[] Tabs(GameObject popup, GameObject[] scrollAreas, bool requests)
 	{
