@@ -51,10 +51,10 @@ public static class GoogleIAB
 
 	public static void init(string publicKey) { }
 
-	/// <summary>Answers with the unconsumed test purchases and the known products among skus.</summary>
+	/// <summary>Finds nothing bought; answers with the known products among skus.</summary>
 	public static void queryInventory(string[] skus)
 	{
-		GoogleIABManager.InventorySucceeded(new List<GooglePurchase>(Owned), Products.FindAll(s => Array.IndexOf(skus, s.productId) >= 0));
+		GoogleIABManager.InventorySucceeded(new List<GooglePurchase>(), Products.FindAll(s => Array.IndexOf(skus, s.productId) >= 0));
 	}
 
 	/// <summary>Succeeds only for a test's purchase of sku, which it uses up; else the failed event.</summary>
