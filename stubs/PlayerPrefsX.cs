@@ -23,12 +23,7 @@ public static class PlayerPrefsX
 			for (int i = 0; i < defaultSize; i++) d[i] = defaultValue;
 			return d;
 		}
-		string s = PlayerPrefs.GetString(key);
-		if (s == "") return new int[0];
-		string[] parts = s.Split('|');
-		int[] a = new int[parts.Length];
-		for (int i = 0; i < parts.Length; i++) a[i] = int.Parse(parts[i]);
-		return a;
+		return System.Array.ConvertAll(GetStringArray(key), int.Parse);
 	}
 
 	/// <summary>Items must not contain '|'.</summary>

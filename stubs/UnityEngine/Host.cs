@@ -30,8 +30,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			// As on quitting: scripts get OnDisable and OnDestroy, so static events let go of them.
-			foreach (GameObject go in objects.ToArray())
-				if (!go.destroyed && go.transform.parentT == null && !go.asset) DestroyNow(go);
+			DestroyRoots(true);
 			foreach (GameObject go in objects)
 			{
 				go.destroyed = true;
@@ -196,10 +195,16 @@ namespace UnityEngine
 
 		// ---- scenes ----
 
-		internal static void Load(string name)
+		/// <summary>Destroys the root objects, prefabs aside; unless all, those DontDestroyOnLoad kept stay too.</summary>
+		static void DestroyRoots(bool all)
 		{
 			foreach (GameObject go in objects.ToArray())
-				if (!go.destroyed && go.transform.parentT == null && !go.keep && !go.asset) DestroyNow(go);
+				if (!go.destroyed && go.transform.parentT == null && (all || !go.keep) && !go.asset) DestroyNow(go);
+		}
+
+		internal static void Load(string name)
+		{
+			DestroyRoots(false);
 			Sweep();
 			List<GameObject> survivors = objects.FindAll(g => !g.IsAsset);
 			Application.loadedLevelName = name;
