@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives level buttons on the map, and also the OK, skip and Exit buttons, which are told apart by
-/// object name.
+/// Drives level buttons on the map, and also the OK, Replay, skip and Exit buttons, which are told
+/// apart by object name.
 /// </summary>
 public class LoadThisLevel : MonoBehaviour {
 	public GameObject lockLevel;
@@ -47,6 +47,8 @@ public class LoadThisLevel : MonoBehaviour {
 		if (name=="OK Button"){
 			FadeImage.Instance.SetFade(true);
 			Application.LoadLevel("LevelSelection");
+		}else if (name=="Replay"){
+			TargetBoard.obj.PlayLevel();
 		}else if (name=="skip"){
 			MironoLevelParserXML.Dummies_ShowHelp=false;
 			gm.transparentBg.SetActive(false);

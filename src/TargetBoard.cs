@@ -35,6 +35,18 @@ public class TargetBoard : MonoBehaviour {
 		IsPopupOpen = true;
 	}
 
+	public void HideElements () {
+		board.SetActive (false);
+		IsPopupOpen = false;
+	}
+
+	// Plays the level the level tap chose (MironoLevelParserXML.currentLevel), fading as the OK Button does.
+	public void PlayLevel () {
+		HideElements ();
+		FadeImage.Instance.SetFade (true);
+		Application.LoadLevel ("InGame");
+	}
+
 	public void ShowBlackImage () { blackImage.SetActive (true); }
 	public void HideBlackImage () { blackImage.SetActive (false); }
 	public void ShowSettingsBlackImage () { settingsBlackImage.SetActive (true); }

@@ -57,6 +57,9 @@ public class LevelMapTests : SceneTest
 		tb.board = Obj("board", g);
 		tb.board.SetActive(false);
 		tb.levelText = Text("level", tb.board);
+		Add<TargetBoardButton>("Play", tb.board);
+		Add<TargetBoardButton>("Close", tb.board);
+		Add<FadeImage>("FadeImage");
 		tb.blackImage = Obj("black", g); tb.settingsBlackImage = Obj("black2", g);
 		tb.dailyChallengePanel = Obj("daily", g); tb.storePage = Obj("store", g);
 		tb.boosterIcons = new[] { Obj("loly", g), Obj("choco", g), Obj("grid", g), Obj("magic", g), Obj("swap", g) };
@@ -97,6 +100,16 @@ public class LevelMapTests : SceneTest
 	static Vector3 Pointer(FrozenLvlsCreation map, int n) { return Level(map, n).transform.FindChild("LS_pointer").position; }
 
 	static bool[] Stars(LoadThisLevel l) { return new[] { l.Stars[0].activeSelf, l.Stars[1].activeSelf, l.Stars[2].activeSelf }; }
+
+	// A press, then a drag of 100 pixels, after the frame of any tap before it.
+	static void Drag()
+	{
+		Host.Frame();
+		Input.mouseButtonDown[0] = true;
+		Host.Frame();
+		Input.mousePosition += new Vector3(0, 100, 0);
+		Host.Frame();
+	}
 
 	static GameObject Board { get { return TargetBoard.obj.board; } }
 
@@ -277,6 +290,36 @@ public class LevelMapTests : SceneTest
 		Assert.Equal(4, PlayerPrefs.GetInt("GameLifes"));
 		Assert.Equal(4, StoreManager.NoOfLives);
 		Assert.True(CountTimer.Instance); // kept for the next scenes
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void BoardPlayLoadsTheGameForTheTappedLevel()
+	{
+		FrozenLvlsCreation map = Map(3, new string('0', 20));
+		Host.Scenes["InGame"] = () => Obj("board");
+		Host.Click(Level(map, 2).gameObject);
+		Host.Click(Board.transform.FindChild("Play").gameObject);
+		Assert.Equal("InGame", Application.loadedLevelName);
+		Assert.Equal(2, MironoLevelParserXML.currentLevel);
+		Assert.False(Board.activeSelf);
+		Assert.False(TargetBoard.obj.IsPopupOpen);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void BoardCloseHidesItAndTheMapScrollsAgain()
+	{
+		FrozenLvlsCreation map = Map(3, new string('0', 20));
+		Host.Run(3.5f);
+		Host.Click(Level(map, 2).gameObject);
+		float y = map.transform.position.y;
+		Drag();
+		Assert.Equal(y, map.transform.position.y);
+		Host.Click(Board.transform.FindChild("Close").gameObject);
+		Drag();
+		Assert.False(Board.activeSelf);
+		Assert.NotEqual(y, map.transform.position.y);
 		Assert.Empty(Host.Errors);
 	}
 

@@ -36,7 +36,8 @@ public class ResultsTests : SceneTest, IDisposable
 		FrozenLvlsCreation.totallevels = 20;
 		keep = Obj("Keep");
 		keep.AddComponent<gameConfigs>();
-		keep.AddComponent<TargetBoard>();
+		keep.AddComponent<TargetBoard>().board = Obj("board", keep);
+		keep.AddComponent<FadeImage>();
 		keep.AddComponent<ListenerClass>();
 		keep.AddComponent<PlayFabHandler>();
 		keep.AddComponent<PlayFabInit>();
@@ -214,6 +215,19 @@ public class ResultsTests : SceneTest, IDisposable
 		Assert.Same(bobPic, friends.GetComponentInChildren<FBFriendLevelSelection>().ProfilePic.material.mainTexture);
 		Assert.Equal(new Vector3(-4f, 8.96f, -100f), friends.scrollcamera.transform.localPosition);
 		Assert.False(levelCompleteScriptNSR.IsFBscoreBeated);	// no beating on a failed level
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void LevelFailed_ReplayPlaysTheSameLevelAgain()
+	{
+		Fail(4, 900);
+		Host.Scenes["InGame"] = () => Obj("board");
+		lf.replayBtn.name = "Replay";
+		lf.replayBtn.AddComponent<LoadThisLevel>().isDisabled = true;
+		Host.Click(lf.replayBtn);
+		Assert.Equal("InGame", Application.loadedLevelName);
+		Assert.Equal(4, MironoLevelParserXML.currentLevel);
 		Assert.Empty(Host.Errors);
 	}
 
