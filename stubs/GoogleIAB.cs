@@ -1,7 +1,7 @@
 // Stands in for Prime31's Google Play billing plugin (GoogleIAB, GoogleIABManager's events,
 // GooglePurchase, GoogleSkuInfo). A plain stand-in that answers unpaid: nothing is ever bought
-// unless a test's own call (GoogleIAB.TestPurchase) makes the purchase; consumeProduct succeeds
-// only for such a purchase.
+// unless a test's own call (GoogleIAB.TestPurchase) makes the purchase; purchaseProduct
+// always fails, and consumeProduct succeeds only for such a purchase.
 using System;
 using System.Collections.Generic;
 
@@ -29,10 +29,11 @@ public static class GoogleIABManager
 
 	internal static void PurchaseSucceeded(GooglePurchase p) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(p); }
 	internal static void InventorySucceeded(List<GooglePurchase> p, List<GoogleSkuInfo> s) { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(p, s); }
+	internal static void PurchaseFailed(string e, int r) { if (purchaseFailedEvent != null) purchaseFailedEvent(e, r); }
 	internal static void ConsumeSucceeded(GooglePurchase p) { if (consumePurchaseSucceededEvent != null) consumePurchaseSucceededEvent(p); }
 	internal static void ConsumeFailed(string e) { if (consumePurchaseFailedEvent != null) consumePurchaseFailedEvent(e); }
 
-	/// <summary>For the host: drops every subscriber (the game never unsubscribes).</summary>
+	/// <summary>For the host: drops every subscriber (the game unsubscribes only its consume handler).</summary>
 	public static void Reset()
 	{
 		billingSupportedEvent = null; billingNotSupportedEvent = null;
@@ -55,6 +56,12 @@ public static class GoogleIAB
 	public static void queryInventory(string[] skus)
 	{
 		GoogleIABManager.InventorySucceeded(new List<GooglePurchase>(), Products.FindAll(s => Array.IndexOf(skus, s.productId) >= 0));
+	}
+
+	/// <summary>Never paid: the failed event (response 1, user canceled), nothing owned.</summary>
+	public static void purchaseProduct(string sku)
+	{
+		GoogleIABManager.PurchaseFailed("Purchase not paid: " + sku, 1);
 	}
 
 	/// <summary>Succeeds only for a test's purchase of sku, which it uses up; else the failed event.</summary>

@@ -51,7 +51,7 @@ public class StoreTests : SceneTest
 		store.BuyPrices = new TextMesh[6];
 		for (int i = 0; i < 6; i++)
 		{
-			store.BuyBtns[i] = Obj("buy" + i);
+			store.BuyBtns[i] = Add<onMouseDownFun>("buy" + i).gameObject;
 			store.BuyPrices[i] = Text("price" + i);
 		}
 	}
@@ -64,16 +64,26 @@ public class StoreTests : SceneTest
 
 	static float ScaleX(GameObject go) { return (float)System.Math.Round(go.transform.localScale.x, 3); }
 
+	ExtraPack pack;
+
+	// The booster panel: the boosters' labels and buy buttons.
+	void Boosters()
+	{
+		Obj("BoosterPanel");
+		pack = Add<ExtraPack>("ExtraPack");
+		for (int i = 0; i < 8; i++)
+		{
+			pack.specialPacks_txt[i] = Text("booster" + i).gameObject;
+			pack.buyBtns[i] = Add<onMouseDownFun>("boost" + i).gameObject;
+		}
+	}
+
+	string Label(int i) { return pack.specialPacks_txt[i].GetComponent<TextMesh>().text; }
+
 	[Fact]
 	public void CoinsAndBoostersKeepTheirRulesAndLabels()
 	{
-		ExtraPack pack = null;
-		Map(() =>
-		{
-			Obj("BoosterPanel");
-			pack = Add<ExtraPack>("ExtraPack");
-			for (int i = 0; i < 8; i++) pack.specialPacks_txt[i] = Text("booster" + i).gameObject;
-		});
+		Map(Boosters);
 		Assert.Equal(50, StoreManager.SHOWCOINS());
 		Assert.Equal(new[] { 2, 1, 0, 0, 2, 2, 2, 0 }, ExtraPack.powerPacks);
 		Assert.Equal("1", pack.specialPacks_txt[1].GetComponent<TextMesh>().text);
@@ -90,6 +100,21 @@ public class StoreTests : SceneTest
 		ExtraPack.powerPacks[0] = 3;
 		ListenerClass.sendEventTypeOf(M3MEvents.POWERUP_BUY_STATUS, StoreManager.LOLYPOP);
 		Assert.Equal("3", pack.specialPacks_txt[0].GetComponent<TextMesh>().text);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void ABoosterBuyButtonPaysItsCoinsAndAddsOneThatStays()
+	{
+		Map(Boosters);
+		Host.Click(pack.buyBtns[0]);
+		Host.Click(pack.buyBtns[1]);
+		Assert.Equal(0, StoreManager.SHOWCOINS());
+		Assert.Equal("3", Label(0));
+		Assert.Equal("1", Label(1));
+		Map(Boosters);
+		Assert.Equal(new[] { 3, 1, 0, 0, 2, 2, 2, 0 }, ExtraPack.powerPacks);
+		Assert.Equal("3", Label(0));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -168,6 +193,21 @@ public class StoreTests : SceneTest
 		Host.Run(1f);
 		Assert.Equal(0f, ScaleX(store.BuyBtns[0]));
 		Assert.Equal(0f, ScaleX(store.CloseBt));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void AStoreBuyButtonAsksBillingForItsSkuAndUnpaidCreditsNothing()
+	{
+		Map(() => Add<InAppPurchaseManager>("IAP"));
+		string failed = null;
+		GoogleIABManager.purchaseFailedEvent += (e, r) => failed = e;
+		Host.Click(store.BuyBtns[3]);
+		Assert.EndsWith(InAppPurchaseManager.allSkus[3], failed);
+		Assert.Equal(50, StoreManager.SHOWCOINS());
+		GoogleIAB.TestPurchase(InAppPurchaseManager.allSkus[0]);
+		Assert.Equal(75, StoreManager.SHOWCOINS());
+		Assert.Empty(GoogleIAB.Owned);
 		Assert.Empty(Host.Errors);
 	}
 
