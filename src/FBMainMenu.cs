@@ -83,6 +83,8 @@ public class FBMainMenu : MonoBehaviour
 			return;
 		}
 		GameStateManager.Username = FB.UserName;
+		// Logged in at least once: the settings and result screens drop the earn-coins badge.
+		PlayerPrefs.SetInt (StoreManager.FBLOGIN_FIRSTTIME, 1);
 		foreach (FBFriend f in FB.Friends) {
 			StartCoroutine (LoadPicture (f.id, f.pictureUrl));
 		}

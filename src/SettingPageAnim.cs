@@ -512,4 +512,33 @@ public class SettingPageAnim : MonoBehaviour
         SETTINGUTILS.saveMusicKey();
         RPlayer.obj.DisableMusic();
     }
+
+    // Saved as 1 (on) or 0 (off): Awake and TargetBoard.GetSaved_Notificationtatus read them back.
+    public void NotificationOn()
+    {
+        notificationOnBtn.SetActive(true);
+        notificationOffBtn.SetActive(false);
+        PlayerPrefs.SetInt("notificationValue", 1);
+    }
+
+    public void NotificationOff()
+    {
+        notificationOnBtn.SetActive(false);
+        notificationOffBtn.SetActive(true);
+        PlayerPrefs.SetInt("notificationValue", 0);
+    }
+
+    public void HintsOn()
+    {
+        hintsOnBtn.SetActive(true);
+        hintsOffBtn.SetActive(false);
+        PlayerPrefs.SetInt("hintsValue", 1);
+    }
+
+    public void HintsOff()
+    {
+        hintsOnBtn.SetActive(false);
+        hintsOffBtn.SetActive(true);
+        PlayerPrefs.SetInt("hintsValue", 0);
+    }
 }

@@ -126,6 +126,28 @@ public class PagesTests : SceneTest
 		Assert.Empty(Host.Errors);
 	}
 
+	// Notifications and hints switch off and on at once, and stay so when the page opens again;
+	// push notices read the notifications choice.
+	[Fact]
+	public void NotificationsAndHintsSwitchesAreSaved()
+	{
+		SettingPageAnim p = null;
+		Load("LevelSelection", () => { Common(); p = Page<SettingPageAnim>("Settings"); });
+		Action<bool> shown = on => Assert.True(p.notificationOnBtn.activeSelf == on && p.notificationOffBtn.activeSelf != on
+			&& p.hintsOnBtn.activeSelf == on && p.hintsOffBtn.activeSelf != on);
+		p.NotificationOff(); p.HintsOff();
+		shown(false);
+		Application.LoadLevel("LevelSelection");
+		shown(false);
+		Assert.False(TargetBoard.obj.GetSaved_Notificationtatus());
+		p.NotificationOn(); p.HintsOn();
+		shown(true);
+		Application.LoadLevel("LevelSelection");
+		shown(true);
+		Assert.True(TargetBoard.obj.GetSaved_Notificationtatus());
+		Assert.Empty(Host.Errors);
+	}
+
 	[Fact]
 	public void HelpCardsShowOneAtATimeAndCloseRemovesTheDim()
 	{

@@ -315,6 +315,25 @@ public class ResultsTests : SceneTest, IDisposable
 		Assert.Equal("LevelCompleteNew", Application.loadedLevelName);
 	}
 
+	// Until the first Facebook log-in the failed screen sets the connect button lower and pops the
+	// earn-coins badge; once logged in, the button sits higher and the badge stays hidden.
+	[Fact]
+	public void LevelFailed_AfterFirstLogIn_DropsTheEarnCoinsBadge()
+	{
+		Fail(4, 900);
+		Host.Run(4.1f);
+		Assert.Equal(-5.1f, lf.fconnectBtn.transform.position.y, 3);
+		Assert.Equal(1.2f, Scale(lf.LFEarnCoins), 2);
+		Host.Click(lf.fconnectBtn.AddComponent<FBLoginButton>().gameObject);
+		Host.Run(0.6f);
+		Assert.True(FB.IsLoggedIn);
+		Fail(4, 900);
+		Host.Run(4.1f);
+		Assert.Equal(-4.9f, lf.fconnectBtn.transform.position.y, 3);
+		Assert.Equal(0, Scale(lf.LFEarnCoins));
+		Assert.Empty(Host.Errors);
+	}
+
 	// A failed challenge level has no slot among the levels' bests.
 	[Fact]
 	public void ChallengeFailed_ShowsItsNumber_AndFriends()
