@@ -345,4 +345,49 @@ public class LevelMapTests : SceneTest
 		Assert.True(GameManager.gamePaused);
 		Assert.Empty(Host.Errors);
 	}
+
+	// ---- lives over time (issue 14) ----
+
+	[Fact]
+	public void LivesComeBackEveryHalfHourUpToFiveAndALostLifeSetsTheReminder()
+	{
+		Load("LevelSelection", Hud);
+		GameObject push = Obj("push");
+		push.AddComponent<PushNotificator>();
+		PushNotificationsAndroid local = push.AddComponent<PushNotificationsAndroid>();
+		Host.Frame();
+		CountTimer.Instance.DecreaseLive();
+		CountTimer.Instance.DecreaseLive();
+		Assert.Equal(3, StoreManager.NoOfLives);
+		// lives full in the next life's 30 minutes and one more half hour
+		Assert.InRange(local.Scheduled.FindLast(n => n.text.StartsWith("Lives full")).seconds, 3595, 3600);
+
+		PlayerPrefs.SetInt("GameLifes", 0);
+		PlayerPrefs.SetString("NextLife", System.DateTime.Now.AddMinutes(-61).ToString());
+		Host.Run(0.5f);
+		Assert.Equal(3, StoreManager.NoOfLives);
+		Assert.Matches("^(28:5[0-9]|29:00)$", GetMoreLifeAnim.obj.displayTime.text);
+
+		PlayerPrefs.SetString("NextLife", System.DateTime.Now.AddHours(-5).ToString());
+		Host.Run(0.5f);
+		Assert.Equal(5, PlayerPrefs.GetInt("GameLifes"));
+		Assert.Equal(5, StoreManager.NoOfLives);
+		Assert.Equal("", GetMoreLifeAnim.obj.displayTime.text);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void AFulllivesPushAtNoLivesLetsALevelOpen()
+	{
+		FrozenLvlsCreation map = Map(3, new string('0', 20));
+		Obj("push").AddComponent<PushNotificator>();
+		PlayerPrefs.SetInt("GameLifes", 0);
+		Host.Frame();
+		Pushwoosh.Instance.Deliver("{\"userdata\":{\"custom\":\"fulllives\"}}");
+		Host.Frame();
+		Host.Click(Level(map, 2).gameObject);
+		Assert.True(Board.activeSelf);
+		Assert.Equal(2, TargetBoard.obj.LevelNo);
+		Assert.Empty(Host.Errors);
+	}
 }
