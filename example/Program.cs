@@ -52,6 +52,10 @@ public static class Program
 		Obj("gameConfigs").AddComponent<gameConfigs>();
 		Obj("CountTimer").AddComponent<CountTimer>();
 		Obj("FadeImage").AddComponent<FadeImage>();
+		GameObject push = Obj("Push");
+		push.AddComponent<DontDestroy>();
+		push.AddComponent<PushNotificator>();
+		push.AddComponent<PushNotificationsAndroid>();
 
 		TargetBoard board = Obj("TargetBoard").AddComponent<TargetBoard>();
 		GameObject g = board.gameObject;
