@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// Does what Unity does for the game: builds the first scene ("Logo", the objects kept across
 /// scenes), the level map ("LevelSelection") and a level ("InGame") out of GameObjects and the
-/// game's components, runs the frame loop, taps level 1, Close, then Play and the pause menu's OK
-/// Button (twice), and prints what came of it. Art and sound are blank placeholders.
+/// game's components, runs the frame loop, taps level 1, Close, then Play, a piece on the board, and
+/// the pause menu's OK Button (twice), and prints what came of it. Art and sound are blank placeholders.
 /// </summary>
 public static class Program
 {
@@ -170,6 +170,9 @@ public static class Program
 		PlayLevel1();
 		Console.WriteLine("after Play:      scene " + Application.loadedLevelName + ", level " + MironoLevelParserXML.currentLevel
 			+ ", moves " + WinningConditions.obj.allowedMoves);
+
+		Tap("piece 0,0");
+		Console.WriteLine("after a tap on a piece: moves " + WinningConditions.obj.allowedMoves);
 
 		Tap("OK Button");
 		PlayLevel1();

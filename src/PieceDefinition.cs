@@ -1,3 +1,4 @@
+// Part of a plain stand-in for the missing match-3 board engine (not a rebuilt engine); README says what the host gives it.
 using UnityEngine;
 using System.Collections.Generic;
 

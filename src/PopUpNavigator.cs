@@ -430,6 +430,15 @@ public class PopUpNavigator : MonoBehaviour {
 		WinningConditions.obj.GAMECONTINUE();
 		print("KEEP PLAAYY");
 	}
+	// The skip board's confirm: paid, the level ends as passed; too few coins, the purchase page.
+	public void SkipLevelClicked()
+	{
+		HideSkipLevelBoard();
+		if (StoreManager.GETSKIPLEVEL())
+			StartCoroutine(WinningConditions.obj.gameOver(false, 0));
+		else
+			ShowPurchasePage();
+	}
 	public void TimekeepPlayin(){
 		hideNoTimePop();
 		WinningConditions.obj.TIME_GAMECONTINUE();

@@ -29,11 +29,18 @@ public class gameConfigs : MonoBehaviour {
 	void Awake () {
 		mee = this;
 		DontDestroyOnLoad (gameObject);
-	}
-
-	void Start () {
 		xmlDoc = new XmlDocument ();
 		xmlDoc.Load (System.AppDomain.CurrentDomain.BaseDirectory + "gameconfigs.xml");
+	}
+
+	// After the scene's Awakes, so its subscribers hear it.
+	void Start () {
+		if (CheckSkipLevelEvent != null)
+			CheckSkipLevelEvent ();
+	}
+
+	// The kept object hears of a new scene after that scene's Awake: its skip buttons follow the config.
+	void OnLevelWasLoaded (int level) {
 		if (CheckSkipLevelEvent != null)
 			CheckSkipLevelEvent ();
 	}

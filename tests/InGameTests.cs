@@ -49,10 +49,10 @@ public class InGameTests : SceneTest
 			Add<TargetBoard>("TargetBoard").LevelNo = 1;
 			Add<CountTimer>("CountTimer");
 			Add<ListenerClass>("Listener");
+			Add<gameConfigs>("gameConfigs");
 		}
 		Load("Game", () =>
 		{
-			Add<gameConfigs>("gameConfigs");
 			Fill(rp = Add<RPlayer>("RPlayer"));
 			GameObject panel = Obj("GameManagerPanel");
 			Fill(ap = panel.AddComponent<AudioPlayer>());
@@ -143,6 +143,64 @@ public class InGameTests : SceneTest
 		Assert.Equal(5, PlayerPrefs.GetInt(StoreManager.KEY_COINS));
 		Host.Run(1f);
 		Assert.InRange(wc.TimeGiven, 13.9f, 14.1f);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void SkipButtonsFollowTheConfigInEachGameScene()
+	{
+		Action shuffle = () => Add<ShuffleAnimation>("Shuffle");
+		Game(extra: shuffle);
+		Assert.True(pn.skiptimeBtn.activeSelf && pn.skipmoveBtn.activeSelf);
+		gameConfigs.mee.xmlDoc.SelectSingleNode("gameconfigs/skip").Attributes["On"].Value = "0";
+		Game(extra: shuffle);
+		Assert.False(pn.skiptimeBtn.activeSelf || pn.skipmoveBtn.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void SkipBoardConfirmPaysAndWinsElseOpensThePurchasePage()
+	{
+		MironoLevelParserXML.currentLevel = 1;
+		LController.ChallengeMode = false;
+		PlayerPrefs.SetInt(StoreManager.levelsUnlockedStr, 1);
+		Coins(299);
+		Game();
+		pn.ShowSkipLevelBoard();
+		pn.SkipLevelClicked();
+		Assert.False(pn.SkipLevelBg.activeSelf);
+		Assert.True(pn.purchase_store_bg.transform.parent.gameObject.activeSelf);
+		Assert.Equal(299, PlayerPrefs.GetInt(StoreManager.KEY_COINS));
+		Coins(300);
+		pn.SkipLevelClicked();
+		Host.Frame();
+		Assert.Equal(0, PlayerPrefs.GetInt(StoreManager.KEY_COINS));
+		Assert.True(wc.isGameOver);
+		Assert.Equal(2, PlayerPrefs.GetInt(StoreManager.levelsUnlockedStr));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TapsOnPiecesAreMovesAndTheClimberIsMadeDestructibleThenCollected()
+	{
+		Game();
+		arj.isSpecial = true;
+		arj.isDestructible = false;
+		GamePiece climber = gm.board[3, 0].piece;
+		climber.specialMe(arj);
+		Host.Click(gm.board[0, 0].piece.thisPiece);
+		Host.Run(0.52f);
+		Assert.Equal(9, wc.allowedMoves);
+		Assert.Same(climber, gm.board[3, 1].piece);
+
+		int collected = GSConfig.objCollectList[16];
+		Host.Click(climber.thisPiece);
+		Assert.True(arj.isDestructible && !arj.isSpecial);
+		Host.Run(0.52f);
+		Host.Click(climber.thisPiece);
+		Assert.Null(gm.board[3, 2].pd);
+		Assert.Equal(collected + 1, PlayerPrefsX.GetIntArray("objCollectedCount")[16]);
+		Assert.Equal(7, wc.allowedMoves);
 		Assert.Empty(Host.Errors);
 	}
 
