@@ -1,4 +1,4 @@
-// Part of a plain stand-in for the missing match-3 board engine (not a rebuilt engine); README says what the host gives it.
+// Part of the plain stand-in for the missing match-3 board engine, not a rebuilt engine (see README).
 /// <summary>
 /// Shortcuts to the board's GameManager and WinningConditions, set in GameManager.Awake.
 /// </summary>
