@@ -105,6 +105,7 @@ public class PushNotificator : MonoBehaviour
     public static void ClearLocalNotifications()
     {	
 		Debug.Log("---- clearLocalNotifications----");
+		pushNotificationsAndroid.clearLocalNotifications();
     }
     
     public static void ShowwklylNotification(int seconds)

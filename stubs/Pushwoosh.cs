@@ -10,13 +10,17 @@ public class SingletonBase<T> : MonoBehaviour where T : MonoBehaviour
 {
 	static T instance;
 
-	/// <summary>The scene's one T, made on a new GameObject when there is none.</summary>
+	/// <summary>The one T, made on a new GameObject kept across scenes when there is none.</summary>
 	public static T Instance
 	{
 		get
 		{
 			if (instance == null) instance = (T)FindObjectOfType(typeof(T));
-			if (instance == null) instance = new GameObject(typeof(T).Name).AddComponent<T>();
+			if (instance == null)
+			{
+				instance = new GameObject(typeof(T).Name).AddComponent<T>();
+				DontDestroyOnLoad(instance.gameObject);
+			}
 			return instance;
 		}
 	}
@@ -63,5 +67,11 @@ public class PushNotificationsAndroid : MonoBehaviour
 	{
 		Scheduled.RemoveAll(n => n.id == id);
 		Cleared.Add(id);
+	}
+
+	/// <summary>Clears every scheduled notification.</summary>
+	public void clearLocalNotifications()
+	{
+		Scheduled.Clear();
 	}
 }

@@ -402,8 +402,10 @@ public class LevelMapTests : SceneTest
 		CountTimer.Instance.DecreaseLive();
 		CountTimer.Instance.DecreaseLive();
 		Assert.Equal(3, StoreManager.NoOfLives);
-		// lives full in the next life's 30 minutes and one more half hour
-		Assert.InRange(local.Scheduled.FindLast(n => n.text.StartsWith("Lives full")).seconds, 3595, 3600);
+		// one reminder, lives full in the next life's 30 minutes and one more half hour, and five "come back"
+		LocalNotification full = Assert.Single(local.Scheduled, n => n.text.StartsWith("Lives full"));
+		Assert.InRange(full.seconds, 3595, 3600);
+		Assert.Equal(6, local.Scheduled.Count);
 
 		PlayerPrefs.SetInt("GameLifes", 0);
 		PlayerPrefs.SetString("NextLife", System.DateTime.Now.AddMinutes(-61).ToString());
@@ -422,12 +424,18 @@ public class LevelMapTests : SceneTest
 	[Fact]
 	public void AFulllivesPushAtNoLivesLetsALevelOpen()
 	{
+		// the push object is kept from a first scene, as the example makes it
+		GameObject push = Obj("push");
+		push.AddComponent<PushNotificator>();
+		push.AddComponent<PushNotificationsAndroid>();
+		Object.DontDestroyOnLoad(push);
+		Host.Frame();
 		FrozenLvlsCreation map = Map(3, new string('0', 20));
-		Obj("push").AddComponent<PushNotificator>();
 		PlayerPrefs.SetInt("GameLifes", 0);
 		Host.Frame();
 		Pushwoosh.Instance.Deliver("{\"userdata\":{\"custom\":\"fulllives\"}}");
 		Host.Frame();
+		Assert.Equal(5, StoreManager.NoOfLives);
 		Host.Click(Level(map, 2).gameObject);
 		Assert.True(Board.activeSelf);
 		Assert.Equal(2, TargetBoard.obj.LevelNo);
