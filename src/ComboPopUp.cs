@@ -44,6 +44,8 @@ public class ComboPopUp : MonoBehaviour {
 			skinIndex=0;
 		}
 		RPlayer.obj.PlaySource3Clip(2,1000, " no char sound");
+		if (!comboObj)
+			yield break;
 		iTween.ScaleTo(comboObj,  iTween.Hash("x", 2.4f, "y", 3.7f, "time", 0.5f, 	"islocal", true, "easetype",iTween.EaseType.spring));
 		iTween.MoveTo (comboObj , iTween.Hash ("y", 9, "time", 0.5f,"delay",1f, "islocal", true, "easetype",iTween.EaseType.linear));
 		iTween.ScaleTo(comboObj,  iTween.Hash("x", 0, "y", 0, "time", 1, 	"delay", 1f,"islocal", true, "easetype","linear"));

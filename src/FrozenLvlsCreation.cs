@@ -107,10 +107,10 @@ public class FrozenLvlsCreation : MonoBehaviour
         waterEffectPosY = 4;
         count = 0;
         levelObjSetCount = -1;
-        if (!PlayerPrefs.HasKey(Levelsstars))
+        if (!PlayerPrefs.HasKey(StoreManager.levelstarsStr))
         {
             Levelsstars = new string('0', int.Parse(Levelscount.ToString()));//for the first time only
-            PlayerPrefs.SetString(Levelsstars, Levelsstars);
+            PlayerPrefs.SetString(StoreManager.levelstarsStr, Levelsstars);
         }
 
         if (!PlayerPrefs.HasKey(Levelsunlocked))

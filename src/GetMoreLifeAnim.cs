@@ -108,6 +108,9 @@ public class GetMoreLifeAnim : MonoBehaviour {
 		iTween.FadeTo (FbBtn, iTween.Hash("alpha", 0 ,"time",0.4,"delay",0));
 		iTween.ScaleTo (FbBtn, iTween.Hash("x", 0, "y",0,"z",0,"time",0.4,"delay",0, "easetype","easeInBack","islocal",true));
 
+		iTween.FadeTo (CloseBt, iTween.Hash("alpha", 0 ,"time",0.4,"delay",0));
+		iTween.ScaleTo (CloseBt, iTween.Hash("x", 0, "y",0,"z",0,"time",0.4,"delay",0, "easetype","easeInBack","islocal",true));
+
 		heartBackAnim.SetActive (false);
 	}
 

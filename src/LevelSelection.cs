@@ -91,9 +91,9 @@ public class LevelSelection : MonoBehaviour {
 			foreach(Transform child in transform)
 			{
 
-				if(this.transform.GetChild(i).name != "lava"){
-					this.transform.GetChild(i).name = i.ToString();
-					int t = int.Parse(this.transform.GetChild(i).name);
+				if(child.name != "lava"){
+					clone[i].name = i.ToString();
+					int t = int.Parse(clone[i].name);
 					int t2 = int.Parse(i.ToString());
 					
 					for (int j = 0; j < child.childCount; j++)

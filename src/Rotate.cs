@@ -15,11 +15,11 @@ public class Rotate : MonoBehaviour {
 		// Each enabled axis turns by Speed degrees per second. Separate Rotate calls compound when
 		// several axes are enabled.
 		if(X)
-			transform.Rotate(Speed*Time.deltaTime, transform.rotation.y, transform.rotation.z);
+			transform.Rotate(Speed*Time.deltaTime, 0, 0);
 		if(Y)
-			transform.Rotate(transform.rotation.x,Speed*Time.deltaTime, transform.rotation.z);
+			transform.Rotate(0,Speed*Time.deltaTime, 0);
 		if(Z)
-			transform.Rotate(transform.rotation.x, transform.rotation.y,Speed*Time.deltaTime);
+			transform.Rotate(0, 0,Speed*Time.deltaTime);
 
 	}
 }

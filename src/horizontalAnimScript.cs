@@ -10,7 +10,7 @@ public class horizontalAnimScript : MonoBehaviour {
         animate ();    
     }
 
-    void OnDisble()
+    void OnDisable()
     {
 		init ();
     }   

@@ -188,10 +188,10 @@ public class levelCompleteScriptNSR : MonoBehaviour
 			// The leaderboard total is the sum of bests up to the first level with no score (<=
 			// 0). With bests {1200, 900, 0, 500} the total pushed is 2100, and the 500 is never
 			// counted.
-			for (int i = 0; i < High_Score.Length; i++) {
-				// The push only happens when a zero or negative slot is found. If every level has
-				// a positive best, the loop ends without pushing anything.
-				if (High_Score[i] <= 0) {
+			for (int i = 0; i <= High_Score.Length; i++) {
+				// The push happens at the first zero or negative slot, or after the last level
+				// when every level has a positive best.
+				if (i == High_Score.Length || High_Score[i] <= 0) {
 					GSConfig.PushLeaderBoardScore(totalScore);
 					break;
 				} else {

@@ -299,6 +299,7 @@ public class InGameTests : SceneTest
 		Assert.NotNull(GameObject.Find("planets(Clone)"));
 		Host.Run(3.1f);
 		Assert.Null(GameObject.Find("planets(Clone)"));
+		combo.StartCoroutine(combo.displayCombo(6)); // a size with no skin
 
 		GameObject notice = Obj("Shuffle");
 		notice.transform.localScale = Vector3.one * 2;

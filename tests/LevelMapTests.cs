@@ -69,7 +69,7 @@ public class LevelMapTests : SceneTest
 	{
 		FrozenLvlsCreation.totallevels = levels;
 		if (unlocked > 0) PlayerPrefs.SetInt(StoreManager.levelsUnlockedStr, unlocked);
-		PlayerPrefs.SetString(StoreManager.levelstarsStr, stars);
+		if (stars != null) PlayerPrefs.SetString(StoreManager.levelstarsStr, stars);
 		FrozenLvlsCreation map = null;
 		Load("LevelSelection", () =>
 		{
@@ -246,6 +246,7 @@ public class LevelMapTests : SceneTest
 			ls = Add<LevelSelection>("LevelSelection");
 			ls.obj = Host.Prefab(Obj("page"));
 			for (int j = 0; j < 10; j++) Obj("button", ls.obj);
+			Obj("rock", Obj("lava", ls.gameObject)); // a scene child before the copies
 			ls.totallevels = 45;
 			ls.totalobjectsinprefab = 10;
 			ls.reqdisttootherprefab = -70;
@@ -253,11 +254,13 @@ public class LevelMapTests : SceneTest
 		});
 		Host.Frame();
 		Transform t = ls.transform;
-		Assert.Equal(5, t.childCount);
-		Assert.Equal("4", t.GetChild(4).name);
-		Assert.Equal("21", t.GetChild(2).GetChild(0).name);
-		Assert.Equal("50", t.GetChild(4).GetChild(9).name);
-		Assert.Equal(-280f, t.GetChild(4).position.y, 3);
+		Assert.Equal(6, t.childCount);
+		Assert.Equal("lava", t.GetChild(0).name);
+		Assert.Equal("4", t.GetChild(5).name);
+		Assert.Equal("1", t.GetChild(1).GetChild(0).name);
+		Assert.Equal("21", t.GetChild(3).GetChild(0).name);
+		Assert.Equal("50", t.GetChild(5).GetChild(9).name);
+		Assert.Equal(-280f, t.GetChild(5).position.y, 3);
 
 		t.position = new Vector3(0, 5, 0);
 		Host.Frame();
@@ -359,8 +362,9 @@ public class LevelMapTests : SceneTest
 	[Fact]
 	public void NewInstallPlaysLevelOneAndNoLivesLeaveLockedLevelsShut()
 	{
-		FrozenLvlsCreation map = Map(0, new string('0', 20));
+		FrozenLvlsCreation map = Map(0, null);
 		Assert.Equal(1, PlayerPrefs.GetInt(StoreManager.levelsUnlockedStr));
+		Assert.Equal(new string('0', 20), PlayerPrefs.GetString(StoreManager.levelstarsStr));
 		Assert.True(Level(map, 2).lockLevel.activeSelf);
 		Host.Click(Level(map, 2).gameObject);
 		Assert.False(Board.activeSelf);

@@ -264,6 +264,7 @@ public class PagesTests : SceneTest
 		life.HideLifePage(); spin.HideSpinWheel(); store.HideButtonAnim(); about.HideAboutPage();
 		Host.Run(1.5f);
 		Near(0f, S(life.GetmorelifeBT)); Near(0f, A(life.FbBtn)); Near(0f, A(life.displayTime.gameObject));
+		Near(0f, S(life.CloseBt)); Near(0f, A(life.CloseBt));
 		Assert.False(life.character.activeSelf || life.heartBackEffect.activeSelf);
 		Assert.False(spin.gameObject.activeSelf || tb.blackImage.activeSelf);
 		Near(0f, S(spin.SpinBtn));
@@ -281,6 +282,7 @@ public class PagesTests : SceneTest
 		Load("Game", () =>
 		{
 			rot = Add<Rotate>("rot"); rot.Z = true; rot.Speed = 90;
+			rot.transform.localEulerAngles = new Vector3(0, 40, 0);
 			round = Add<RotateRound>("round");
 			slide = Add<moveobjAnim>("slide"); slide.time = 1; slide.moveDiff = 2;
 			scroll = Add<Dorbedex>("scroll");
@@ -330,7 +332,7 @@ public class PagesTests : SceneTest
 		Assert.True(slide.transform.localPosition.x < -1.5f);
 		Near(1f, ch.transform.localScale.y);
 		Assert.False(ch.Char.enabled);
-		Near(90f * Time.time, rot.transform.eulerAngles.z);
+		Near(90f * Time.time, rot.transform.eulerAngles.z); Near(40f, rot.transform.eulerAngles.y);
 		float travelled = travel.transform.localPosition.x;
 		Host.Run(1.5f - Time.time);
 		Near(0f, A(arrow)); Near(0.08f, arrow.transform.localPosition.y);
@@ -344,6 +346,10 @@ public class PagesTests : SceneTest
 		Host.Run(3.2f - Time.time);
 		Near(1f, A(light));
 		Assert.True(rescue.GetComponent<Animator>().enabled && ch.Char.enabled);
+		// Switched off and on again, the stretch shows once more before it fades.
+		stretch.SetActive(false); stretch.SetActive(true);
+		Host.Run(3.35f - Time.time);
+		Near(1f, A(stretch));
 		Assert.False(dust.GetComponent<ParticleEmitter>().emit || dust.leaf.emit);
 
 		// The blinking light switches off on request; the effect and the travelling object are

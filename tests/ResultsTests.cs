@@ -150,6 +150,17 @@ public class ResultsTests : SceneTest, IDisposable
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void LevelComplete_WithEveryLevelScored_PushesTheWholeTotal()
+	{
+		FrozenLvlsCreation.totallevels = 3;
+		PlayerPrefsX.SetIntArray("HighScore", new[] { 1000, 800, 1200 });
+		Complete(3, 1500);
+		Host.Frame();
+		Assert.Equal(new long[] { 1000 + 800 + 1500 }, Pgs.SubmittedScores);
+		Assert.Empty(Host.Errors);
+	}
+
 	[Theory]
 	[InlineData(1003, 4, 5, 50)]	// the newest challenge: the next one opens
 	[InlineData(1001, 5, 5, 50)]	// a replay opens nothing
