@@ -19,8 +19,9 @@ public class Dust : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        // Started by name, so StopCoroutine("DustShow") can stop it; overlapping entries each run
-        // their own three-second timer.
+        // Started by name, so a later entry stops the running burst and gets its full three
+        // seconds.
+        StopCoroutine("DustShow");
         StartCoroutine("DustShow");
     }
 }

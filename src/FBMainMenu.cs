@@ -119,7 +119,7 @@ public class FBMainMenu : MonoBehaviour
 		WWW www = new WWW (url);
 		yield return www;
 		if (id != FB.UserId) {
-			if (!friendImages.ContainsKey (id)) {
+			if (www.error == null && !friendImages.ContainsKey (id)) {
 				friendImages.Add (id, www.texture);
 			}
 		} else {

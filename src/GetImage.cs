@@ -31,7 +31,7 @@ public class GetImage : MonoBehaviour
 
 		FriendImg.material.mainTexture = (Texture)www.texture;
 
-		if (!FBMainMenu.friendImages.ContainsKey (ID)) {			
+		if (www.error == null && !FBMainMenu.friendImages.ContainsKey (ID)) {			
 			FBMainMenu.friendImages.Add (ID, www.texture);
 		}
 	}

@@ -105,10 +105,10 @@ public class LcFBShare : MonoBehaviour {
 
    IEnumerator sendPush( string histoken, string hisname, string hisscore, string hislevel)
     {
-        // Only spaces are escaped, as %20, before the name goes into the query string. The result
-        // of the request is only logged.
-        hisname = hisname.Replace(" ", "%20");
-        string mylink = gameConfigs.fbBeatPushNotificationLink + histoken + "&hisname=" + hisname + "&hisscore=" + hisscore + "&hislevel=" + hislevel;
+        // The token and name are escaped (a space as %20) before they go into the query string. The
+        // result of the request is only logged.
+        hisname = System.Uri.EscapeDataString(hisname);
+        string mylink = gameConfigs.fbBeatPushNotificationLink + System.Uri.EscapeDataString(histoken) + "&hisname=" + hisname + "&hisscore=" + hisscore + "&hislevel=" + hislevel;
         WWW www = new WWW(mylink);
         yield return www;
         if (www.error == null)

@@ -523,7 +523,7 @@ public class PopUpNavigator : MonoBehaviour {
 	{
 		if(!WinningConditions.obj.isGameOver){
 			Debug.Log("------routineCharAnimCheck");
-			mainCharAnim.transform.gameObject.transform.localRotation.Set(0,180,0,0);
+			mainCharAnim.transform.gameObject.transform.localRotation = Quaternion.Euler(0,180,0);
 			
 			animState = Random.Range(1,4);
 			mainCharAnim.SetInteger("animState", animState);
@@ -540,7 +540,7 @@ public class PopUpNavigator : MonoBehaviour {
 	{
 		if(!WinningConditions.obj.isGameOver){
 			mainCharAnim.transform.gameObject.transform.position= new Vector3(mainCharAnim.transform.gameObject.transform.position.x,-0.7278004f,mainCharAnim.transform.gameObject.transform.position.z);
-			mainCharAnim.transform.gameObject.transform.localRotation.Set(0,180,0,0);
+			mainCharAnim.transform.gameObject.transform.localRotation = Quaternion.Euler(0,180,0);
 			
 			// Picks state 2 or 3. After 13 s control passes to routineCharAnimCheck.
 			animState = Random.Range(2,4);

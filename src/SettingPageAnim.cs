@@ -366,8 +366,7 @@ public class SettingPageAnim : MonoBehaviour
                 settingsBtnTxt.text = "Music On";
                 settingsBtnTxt.gameObject.transform.localPosition = new Vector3(2f, -0.9f, -3);
                 iTween.Stop(settingsBtnTxt.gameObject);
-                // Unlike the other cases, this one scales y to 0.1 instead of 0.15.
-                iTween.ScaleTo(settingsBtnTxt.gameObject, iTween.Hash("x", .15f, "y", .1f, "time", 0.2f,
+                iTween.ScaleTo(settingsBtnTxt.gameObject, iTween.Hash("x", .15f, "y", .15f, "time", 0.2f,
                                     "easetype", iTween.EaseType.spring, "islocal", true));
                 iTween.ScaleTo(settingsBtnTxt.gameObject, iTween.Hash("x", 0f, "y", 0f, "time", 0.2f,
                                    "delay", 0.4f, "easetype", iTween.EaseType.easeInBack, "islocal", true));

@@ -48,6 +48,7 @@ public class ShuffleAnimation : MonoBehaviour {
 	}
 	void OnDestroy () {
 		_instance = null;
+		gameConfigs.CheckSkipLevelEvent -= CheckSkipLevelButton;
 	}
 
 	Vector3 defaultScale;

@@ -27,13 +27,12 @@ public class SpinWheelAnim : MonoBehaviour {
 
     public void HideSpinWheel() {
 
-        // AfterAnim is hooked to the spin button tween, which ends at 0.1 + 1 = 1.1 s. That is
-        // before the 0.4 + 1 = 1.4 s slide finishes, so the object is deactivated while still
-        // sliding.
-        iTween.MoveTo(gameObject, iTween.Hash("y", 12, "time", 1, "delay", .4f, "easetype", "easeOutBack", "islocal", true));
+        // AfterAnim is hooked to the slide, so the object is deactivated when it ends at
+        // 0.4 + 1 = 1.4 s.
+        iTween.MoveTo(gameObject, iTween.Hash("y", 12, "time", 1, "delay", .4f, "easetype", "easeOutBack", "islocal", true, "onComplete", "AfterAnim", "onCompleteTarget", gameObject));
 
         iTween.ScaleTo(SpinBtn, iTween.Hash("x", 0, "y", 0, "z", 0,
-                                                                     "time", 1, "delay", .1f, "easetype", "easeOutBack", "islocal", true, "onComplete", "AfterAnim", "onCompleteTarget", gameObject));
+                                                                     "time", 1, "delay", .1f, "easetype", "easeOutBack", "islocal", true));
 
         iTween.ScaleTo(CloseBtn, iTween.Hash("x", 0, "y", 0, "z", 0,
                                                                  "time", 1, "delay", .15f, "easetype", "easeOutBack", "islocal", true));

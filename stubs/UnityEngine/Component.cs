@@ -78,7 +78,15 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			IEnumerator routine = Host.Send(this, methodName, value, false) as IEnumerator;
-			return routine != null ? StartCoroutine(routine) : null;
+			if (routine == null) return null;
+			Coroutine co = StartCoroutine(routine);
+			co.method = methodName;
+			return co;
+		}
+		/// <summary>Stops this script's coroutines started by that method name.</summary>
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine co in Host.coroutines) if (co.owner == this && co.method == methodName) co.done = true;
 		}
 
 		public static void print(object message) { Debug.Log(message); }
@@ -90,6 +98,7 @@ namespace UnityEngine
 	{
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
+		internal string method;
 		internal object wait;
 		internal float resumeAt;
 		internal int yieldFrame, stepped;
