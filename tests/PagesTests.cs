@@ -346,11 +346,11 @@ public class PagesTests : SceneTest
 		Host.Run(3.2f - Time.time);
 		Near(1f, A(light));
 		Assert.True(rescue.GetComponent<Animator>().enabled && ch.Char.enabled);
+		Assert.False(dust.GetComponent<ParticleEmitter>().emit || dust.leaf.emit);
 		// Switched off and on again, the stretch shows once more before it fades.
 		stretch.SetActive(false); stretch.SetActive(true);
 		Host.Run(3.35f - Time.time);
 		Near(1f, A(stretch));
-		Assert.False(dust.GetComponent<ParticleEmitter>().emit || dust.leaf.emit);
 
 		// The blinking light switches off on request; the effect and the travelling object are
 		// destroyed when their animation completes; a kept object survives a scene load.
