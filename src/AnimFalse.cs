@@ -41,10 +41,10 @@ public class AnimFalse : MonoBehaviour
         Debug.Log("----- Check LastFrame------");
         // The parent object is disabled 0.2 seconds later, which also stops any Invoke still
         // pending on this object.
-        Invoke("activessfalse", 0.2f);
+        Invoke("DeactivateParent", 0.2f);
     }
 
-    void activessfalse()
+    void DeactivateParent()
     {
         Debug.Log("----- hammer parent make false------");
         transform.parent.gameObject.SetActive(false);

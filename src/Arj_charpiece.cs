@@ -16,8 +16,8 @@ public class Arj_charpiece : PieceDefinition
     }
 
     public static bool Charcheckgotofail = true;
-    private int[] bb;
-    int[] cc = new int[2] ;
+    private int[] swapTarget;
+    int[] upperCell = new int[2] ;
     public static bool switchChar = false;
     public static bool ReadyForDie = false;
 
@@ -104,15 +104,15 @@ public class Arj_charpiece : PieceDefinition
         {
             ReadyForDie = false;
             int[] newArr = board.arrayRef;
-            cc[0] = board.arrayRef[0];
+            upperCell[0] = board.arrayRef[0];
             // Target is the cell one row up in the same column, for example (2,4) becomes (2,5).
-            cc[1] = board.arrayRef[1] + 1;
-            // bb points at the same array as cc, so later writes to cc also change bb.
-            bb = cc;
+            upperCell[1] = board.arrayRef[1] + 1;
+            // swapTarget is the same array as upperCell, so later writes to upperCell change it too.
+            swapTarget = upperCell;
             iTween.PunchScale(board.piece.thisPiece.gameObject, new Vector3(1, 2, 1), 2);
 
 
-            board.piece.thisPiece.GetComponent<PieceTracker>().ArjunSwap(newArr, bb);
+            board.piece.thisPiece.GetComponent<PieceTracker>().ArjunSwap(newArr, swapTarget);
         }
         if (gm.GetComponent<WinningConditions>().callNewCharpiece)
         {

@@ -42,7 +42,7 @@ public class FBLoginButton : MonoBehaviour
 					}
 
 					if (ShowFriendsOnLoggedIn) {
-							FBMainMenu.ShoouldShowScores = true;
+							FBMainMenu.ShouldShowScores = true;
 					}
 
 					if (LoginEvent != null) {

@@ -17,12 +17,12 @@ public class FBMainMenu : MonoBehaviour
 	public static bool IsFBPopupOpened;
 	public static bool IsShareOnLoggedIn;
 	public static bool OpenPopupOnLoggedIn;
-	public static bool ShoouldShowScores;
+	public static bool ShouldShowScores;
 	public static int ActiveFriendsList;
 	public static int ActiveRequestsList;
 	public static Dictionary<string, Texture> friendImages = new Dictionary<string, Texture> ();
 
-	public static List<string> InvitionIds = new List<string> ();
+	public static List<string> InvitationIds = new List<string> ();
 	public static List<string> AskLifeIds = new List<string> ();
 	public static List<string> SendLifeIds = new List<string> ();
 	public static List<string> SendRequestIds = new List<string> ();
@@ -79,7 +79,7 @@ public class FBMainMenu : MonoBehaviour
 	void OnLoggedIn (bool success)
 	{
 		if (!success) {
-			IsShareOnLoggedIn = OpenPopupOnLoggedIn = ShoouldShowScores = false;
+			IsShareOnLoggedIn = OpenPopupOnLoggedIn = ShouldShowScores = false;
 			return;
 		}
 		GameStateManager.Username = FB.UserName;
@@ -102,8 +102,8 @@ public class FBMainMenu : MonoBehaviour
 			OpenPopupOnLoggedIn = false;
 			OpenPopup ();
 		}
-		if (ShoouldShowScores) {
-			ShoouldShowScores = false;
+		if (ShouldShowScores) {
+			ShouldShowScores = false;
 			if (levelCompleteScriptNSR.obj) {
 				levelCompleteScriptNSR.obj.ShowingFriendsProfiles ();
 			} else if (levelFailedScriptNSR.obj) {
@@ -140,7 +140,7 @@ public class FBMainMenu : MonoBehaviour
 	public void OpenPopup ()
 	{
 		IsFBPopupOpened = true;
-		InvitionIds.Clear ();
+		InvitationIds.Clear ();
 		AskLifeIds.Clear ();
 		FriendsPopup.SetActive (true);
 		GameObject[] areas = FriendsPopup.GetComponentInChildren<TabSelector> ().ScrollAreas;
@@ -191,8 +191,8 @@ public class FBMainMenu : MonoBehaviour
 	// Tab 0 invites the ticked friends, tab 1 asks them for lives.
 	void AskLifeEventHandler ()
 	{
-		if (ActiveFriendsList == 0 && InvitionIds.Count > 0) {
-			FB.AppRequest ("Come and play with me!", InvitionIds.ToArray (), "invite");
+		if (ActiveFriendsList == 0 && InvitationIds.Count > 0) {
+			FB.AppRequest ("Come and play with me!", InvitationIds.ToArray (), "invite");
 		} else if (ActiveFriendsList == 1 && AskLifeIds.Count > 0) {
 			FB.AppRequest ("Please send me a life!", AskLifeIds.ToArray (), "asklife");
 		}

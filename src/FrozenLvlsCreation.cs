@@ -42,7 +42,7 @@ public class FrozenLvlsCreation : MonoBehaviour
     float ydiff;
     float offset;
 
-    int temp;
+    int levelSetCount;
 
     float MinLimitValue;
     float MaxLimitValue;
@@ -98,7 +98,7 @@ public class FrozenLvlsCreation : MonoBehaviour
         }
         // Levelscount must be a multiple of 10 here, or int.Parse throws on a fractional string.
         // Example: 500 gives "50", which parses to 50.
-        temp = int.Parse((Levelscount / 10).ToString());
+        levelSetCount = int.Parse((Levelscount / 10).ToString());
 
         MinLimitValue = 0;
 
@@ -397,37 +397,37 @@ public class FrozenLvlsCreation : MonoBehaviour
         }
 
     }
-    public void MoveIcon(GameObject fc, int frm_no, int to_lno, bool isnewlevel = false)
+    public void MoveIcon(GameObject icon, int fromLevel, int toLevel, bool isnewlevel = false)
     {
 
         // Levels below 1, including an unset 0, are treated as level 1.
-        if (frm_no < 1)
-            frm_no = 1;
-        if (to_lno < 1)
-            to_lno = 1;
-        print("------ MoveIcon ----::" + fc + ":::from::" + frm_no + ":::tono::" + to_lno + "::currentLevel::"+currentLevel);
+        if (fromLevel < 1)
+            fromLevel = 1;
+        if (toLevel < 1)
+            toLevel = 1;
+        print("------ MoveIcon ----::" + icon + ":::from::" + fromLevel + ":::tono::" + toLevel + "::currentLevel::"+currentLevel);
 
 
         int lvlSetFrmIndex;
         // Maps a level to its set index. Example: level 10 is in set 0 and level 11 in set 1. A
         // level above the built total indexes past Levelssets.
-        if (frm_no % 10 == 0)
+        if (fromLevel % 10 == 0)
         {
-            lvlSetFrmIndex = (frm_no / 10) - 1;
+            lvlSetFrmIndex = (fromLevel / 10) - 1;
         }
         else
         {
-            lvlSetFrmIndex = (frm_no / 10);
+            lvlSetFrmIndex = (fromLevel / 10);
         }
 
         int lvlSetToIndex;
-        if (to_lno % 10 == 0)
+        if (toLevel % 10 == 0)
         {
-            lvlSetToIndex = (to_lno / 10) - 1;
+            lvlSetToIndex = (toLevel / 10) - 1;
         }
         else
         {
-            lvlSetToIndex = (to_lno / 10);
+            lvlSetToIndex = (toLevel / 10);
         }
 
         Vector3 dest_lvl_pos = new Vector3(0, 0, 0);
@@ -437,7 +437,7 @@ public class FrozenLvlsCreation : MonoBehaviour
         {
             int lvlname = int.Parse(child.gameObject.transform.FindChild("lvlNumber").GetComponent<TextMesh>().text);
 
-            if (lvlname == frm_no )
+            if (lvlname == fromLevel )
             {
                 Debug.Log("----- from lvlIndex:::" + lvlname);
 
@@ -446,8 +446,8 @@ public class FrozenLvlsCreation : MonoBehaviour
                 // Z -60 keeps the marker in front of the buttons.
                 pos = new Vector3(pos.x, pos.y, -60);
 
-                fc.transform.position = pos;
-                fc.gameObject.transform.FindChild("LS_pointerBG").transform.localScale = child.gameObject.transform.FindChild("LS_pointer").gameObject.transform.FindChild("LS_pointerBG").transform.localScale;
+                icon.transform.position = pos;
+                icon.gameObject.transform.FindChild("LS_pointerBG").transform.localScale = child.gameObject.transform.FindChild("LS_pointer").gameObject.transform.FindChild("LS_pointerBG").transform.localScale;
             }
 
         }
@@ -457,19 +457,19 @@ public class FrozenLvlsCreation : MonoBehaviour
         {
             int lvlname = int.Parse(child.gameObject.transform.FindChild("lvlNumber").GetComponent<TextMesh>().text);
 
-            if (lvlname == to_lno )
+            if (lvlname == toLevel )
             {
                 dest_lvl_pos = child.gameObject.transform.FindChild("LS_pointer").transform.position;
-                fc.gameObject.transform.FindChild("LS_pointerBG").transform.localScale = child.gameObject.transform.FindChild("LS_pointer").gameObject.transform.FindChild("LS_pointerBG").transform.localScale;
+                icon.gameObject.transform.FindChild("LS_pointerBG").transform.localScale = child.gameObject.transform.FindChild("LS_pointer").gameObject.transform.FindChild("LS_pointerBG").transform.localScale;
             }
         }
 
-        // If no button matched to_lno, the destination stays at the origin.
+        // If no button matched toLevel, the destination stays at the origin.
         // A walk to a new level ends in moveIconPos, which opens the target board there.
         if (isnewlevel)
-            iTween.MoveTo(fc, iTween.Hash("x", dest_lvl_pos.x,"y", dest_lvl_pos.y, "time", 2, "delay", 1, "easeType", iTween.EaseType.easeOutSine, "oncomplete", "moveIconPos", "oncompletetarget", gameObject));
+            iTween.MoveTo(icon, iTween.Hash("x", dest_lvl_pos.x,"y", dest_lvl_pos.y, "time", 2, "delay", 1, "easeType", iTween.EaseType.easeOutSine, "oncomplete", "moveIconPos", "oncompletetarget", gameObject));
         else
-            iTween.MoveTo(fc, iTween.Hash("x", dest_lvl_pos.x,"y", dest_lvl_pos.y, "time", 2, "delay", 1, "easeType", iTween.EaseType.easeOutSine));
+            iTween.MoveTo(icon, iTween.Hash("x", dest_lvl_pos.x,"y", dest_lvl_pos.y, "time", 2, "delay", 1, "easeType", iTween.EaseType.easeOutSine));
 
     }
 
@@ -486,7 +486,7 @@ public class FrozenLvlsCreation : MonoBehaviour
             WinningConditions.Maxlevelplayed = false;
         }
 
-        GSConfig.CheckAchievments();
+        GSConfig.CheckAchievements();
     }
 
     #region FacebookIntegration
@@ -496,7 +496,7 @@ public class FrozenLvlsCreation : MonoBehaviour
         {
             return;
         }
-        List<string > AvgFil=new List<string >();
+        List<string > skipIds=new List<string >();
         if(PlayFabInit.Instance.PlayerFBFriends == null)
             return;
         for(int i = 0 ; i < PlayFabInit.Instance.PlayerFBFriends.Count ; i++)
@@ -505,7 +505,7 @@ public class FrozenLvlsCreation : MonoBehaviour
             // Skips the player's own entry and friends on the player's level, where the marker
             // already shows the player.
             if (PlayFabInit.Instance.PlayerFBFriends[i].FacebookID == FB.UserId|| 
-			    AvgFil.Contains(PlayFabInit.Instance.PlayerFBFriends[i].FacebookID)||
+			    skipIds.Contains(PlayFabInit.Instance.PlayerFBFriends[i].FacebookID)||
 			    PlayFabInit.Instance.PlayerFBFriends[i].LevelsFinished == PlayerPrefs.GetInt(StoreManager.levelsUnlockedStr))
 			{
 				continue;

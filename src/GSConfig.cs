@@ -109,7 +109,7 @@ public class GSConfig : MonoBehaviour
 	#endregion  
 
 	#region achievement related Methods  
-	public static void CheckAchievments ()
+	public static void CheckAchievements ()
 	{
 		if (gameConfigs.ForMobile)
 			checkLevelsBasedAchievements ();
@@ -151,7 +151,7 @@ public class GSConfig : MonoBehaviour
 		}
 	}
 
-	static void checkResqueAndBlockersAchievements ()
+	static void checkRescueAndBlockersAchievements ()
 	{
 		if (objCollectList [11] >= 100 && objCollectList [14] >= 10 && objCollectList [15] >= 10) {
 			Prime31.PlayGameServices.unlockAchievement (Achievements [24], true);

@@ -101,8 +101,8 @@ public class LevelSelection : MonoBehaviour {
 						Transform grandChild = child.GetChild(j);
 						// Buttons get their global level number: prefab 2 with 10 buttons gives 21
 						// to 30. This needs child.name to parse as an integer.
-						int t3 =  int.Parse(child.name.ToString())*totalobjectsinprefab +(j+1);
-						grandChild.name = t3.ToString();
+						int levelNumber =  int.Parse(child.name.ToString())*totalobjectsinprefab +(j+1);
+						grandChild.name = levelNumber.ToString();
 					}
 				}
 			}

@@ -7,11 +7,11 @@ public class Lifespan : MonoBehaviour {
 	/// goes back to the "Particles" pool when pooling, otherwise it is destroyed.
 	/// </summary>
 	void OnEnable () {
-		ParticleSystem partical = GetComponent<ParticleSystem>();
+		ParticleSystem particle = GetComponent<ParticleSystem>();
 		if (JMFUtils.isPooling){
-			PathologicalGames.PoolManager.Pools["Particles"].Despawn(gameObject.transform, partical.startLifetime + partical.duration);
+			PathologicalGames.PoolManager.Pools["Particles"].Despawn(gameObject.transform, particle.startLifetime + particle.duration);
 		}else{
-			Destroy( gameObject, partical.startLifetime + partical.duration);
+			Destroy( gameObject, particle.startLifetime + particle.duration);
 		}
 	}
 }

@@ -173,16 +173,16 @@ public class LoadThisLevel : MonoBehaviour {
 	/// </summary>
 	float getRotation(int no){
 		float angle=8;
-		int square=no%10;
-		if(square==1 || square==5 || square ==9)
+		int lastDigit=no%10;
+		if(lastDigit==1 || lastDigit==5 || lastDigit ==9)
 		{
 			angle=88;
 		}
-		else if(square==2 || square ==6 || square ==0)
+		else if(lastDigit==2 || lastDigit ==6 || lastDigit ==0)
 		{
 			angle =8;
 		}
-		else if(square==3 || square ==7)
+		else if(lastDigit==3 || lastDigit ==7)
 		{
 			angle = 271;
 		}

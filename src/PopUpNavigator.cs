@@ -104,7 +104,7 @@ public class PopUpNavigator : MonoBehaviour {
 	void Start(){
 		OnExit=false;
 		
-		if(BribeviaLogoAnim.isSkipLeelbtn==false)
+		if(BribeviaLogoAnim.isSkipLevelBtn==false)
 		{
 			skiptimeBtn.SetActive(false);
 			skipmoveBtn.SetActive(false);

@@ -38,7 +38,7 @@ public class PushNotificator : MonoBehaviour
         notificationText = "Received token: \n" + token;
         Debug.Log(notificationText);
 		PushTag =token;
-		if(TargetBoard.obj&&TargetBoard.obj.GetSaved_Notificationtatus())
+		if(TargetBoard.obj&&TargetBoard.obj.GetSaved_NotificationStatus())
 		{
         }
     }
@@ -99,7 +99,7 @@ public class PushNotificator : MonoBehaviour
         
         ////if user not playing the game regularlly
         for(int i=1;i<6;i++)
-        	ShowwklylNotification(i*3*24*60*60);
+        	ShowWeeklyNotification(i*3*24*60*60);
     }
 
     public static void ClearLocalNotifications()
@@ -108,7 +108,7 @@ public class PushNotificator : MonoBehaviour
 		pushNotificationsAndroid.clearLocalNotifications();
     }
     
-    public static void ShowwklylNotification(int seconds)
+    public static void ShowWeeklyNotification(int seconds)
     {
    		// The integer Range excludes its upper bound, so rnd is always a valid index from 0 to 3.
    		int rnd =UnityEngine.Random.Range(0,localNotifList.Length);

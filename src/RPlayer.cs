@@ -125,9 +125,9 @@ public class RPlayer : MonoBehaviour
 	
 	/// <summary>
 	/// Indices past the array are ignored, and a negative index throws. Playback starts immediately
-	/// because delayy is not used here.
+	/// because delay is not used here.
 	/// </summary>
-	public void PlayClip(int clipindex,ulong delayy)
+	public void PlayClip(int clipindex,ulong delay)
 	{
 		if(clipindex>=soundclips.Length)
 			return;
@@ -136,7 +136,7 @@ public class RPlayer : MonoBehaviour
 		SOUNDSOURCE.clip=soundclips[clipindex];
 		SOUNDSOURCE.Play();
 	}
-	public void PlaySource3Clip(int clipindex,ulong delayy,string Empty=" no char sound")
+	public void PlaySource3Clip(int clipindex,ulong delay,string Empty=" no char sound")
 	{
 		if(clipindex>=source3clips.Length)
 			return;
@@ -145,9 +145,9 @@ public class RPlayer : MonoBehaviour
 
 		SOURCE3.clip=source3clips[clipindex];
 		// Play(ulong) takes its delay in samples at 44.1 kHz, so 1000 is about 0.023 seconds.
-		SOURCE3.Play(delayy);
+		SOURCE3.Play(delay);
 	}
-	public void PlaySource4Clip(int clipindex,ulong delayy)
+	public void PlaySource4Clip(int clipindex,ulong delay)
 	{
 		if(clipindex>=source4clips.Length)
 			return;
@@ -157,9 +157,9 @@ public class RPlayer : MonoBehaviour
 		if(SOURCE4.isPlaying)
 			return;
 		SOURCE4.clip=source4clips[clipindex];
-		SOURCE4.Play(delayy);   
+		SOURCE4.Play(delay);   
 	}
-	public void PlaySource5Clip(int clipindex,ulong delayy)
+	public void PlaySource5Clip(int clipindex,ulong delay)
 	{
 		if(clipindex>source5clips.Length)
 			return;
@@ -171,7 +171,7 @@ public class RPlayer : MonoBehaviour
 		if(clipindex<source5clips.Length)
 		{
 			SOURCE5.clip=source5clips[clipindex];
-			SOURCE5.Play(delayy);
+			SOURCE5.Play(delay);
 		}
 	}
 	

@@ -37,14 +37,14 @@ public class SelectThis : MonoBehaviour
 			if (ParentDetails.IsSelected) {
 
 					if (ParentDetails.IsExistedInAll) {
-							FBMainMenu.InvitionIds.Add (ParentDetails.ID);
+							FBMainMenu.InvitationIds.Add (ParentDetails.ID);
 					} else {
 							FBMainMenu.AskLifeIds.Add (ParentDetails.ID);
 					}
 
 			} else if (ParentDetails.IsExistedInAll) {
 
-					FBMainMenu.InvitionIds.Remove (ParentDetails.ID);
+					FBMainMenu.InvitationIds.Remove (ParentDetails.ID);
 
 			} else {
 				FBMainMenu.AskLifeIds.Remove (ParentDetails.ID);
@@ -60,13 +60,13 @@ public class SelectThis : MonoBehaviour
 			if (isSelect) {
 
 					if (ParentDetails.IsExistedInAll) {
-							FBMainMenu.InvitionIds.Add (ParentDetails.ID);
+							FBMainMenu.InvitationIds.Add (ParentDetails.ID);
 					} else {
 							FBMainMenu.AskLifeIds.Add (ParentDetails.ID);
 					}
 			} else if (ParentDetails.IsExistedInAll) {
 
-					FBMainMenu.InvitionIds.Remove (ParentDetails.ID);
+					FBMainMenu.InvitationIds.Remove (ParentDetails.ID);
 
 			} else {
 				FBMainMenu.AskLifeIds.Remove (ParentDetails.ID);
@@ -90,13 +90,13 @@ public class SelectThis : MonoBehaviour
 			if (isSelect) {
 
 					if (ParentDetails.IsExistedInAll) {
-							FBMainMenu.InvitionIds.Add (ParentDetails.ID);
+							FBMainMenu.InvitationIds.Add (ParentDetails.ID);
 					} else {
 							FBMainMenu.AskLifeIds.Add (ParentDetails.ID);
 					}
 			} else if (ParentDetails.IsExistedInAll) {
 
-					FBMainMenu.InvitionIds.Remove (ParentDetails.ID);
+					FBMainMenu.InvitationIds.Remove (ParentDetails.ID);
 
 			} else {
 				FBMainMenu.AskLifeIds.Remove (ParentDetails.ID);

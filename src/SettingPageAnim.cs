@@ -512,7 +512,7 @@ public class SettingPageAnim : MonoBehaviour
         RPlayer.obj.DisableMusic();
     }
 
-    // Saved as 1 (on) or 0 (off): Awake and TargetBoard.GetSaved_Notificationtatus read them back.
+    // Saved as 1 (on) or 0 (off): Awake and TargetBoard.GetSaved_NotificationStatus read them back.
     public void NotificationOn()
     {
         notificationOnBtn.SetActive(true);

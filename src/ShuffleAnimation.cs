@@ -41,9 +41,9 @@ public class ShuffleAnimation : MonoBehaviour {
 		// An unparsable value leaves 0, so only a value of 1 turns the skip button on.
 		int.TryParse(skipbtnval,out skipbtnvalnum);
 		if(skipbtnvalnum == 1){
-			BribeviaLogoAnim.isSkipLeelbtn = true;
+			BribeviaLogoAnim.isSkipLevelBtn = true;
 		}else{
-			BribeviaLogoAnim.isSkipLeelbtn =false;
+			BribeviaLogoAnim.isSkipLevelBtn =false;
 		}
 	}
 	void OnDestroy () {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Wheel driver. rott is the phase: 0 speeding up, 1 slowing down, 2 idle and able to take a tap.
+/// Wheel driver. spinState is the phase: 0 speeding up, 1 slowing down, 2 idle and able to take a tap.
 /// The coin total is kept locally and written back after every bet and payout.
 /// </summary>
 public class Spinit : MonoBehaviour {
@@ -9,7 +9,7 @@ public class Spinit : MonoBehaviour {
 	public GameObject SpinWheel;
 	int spinAngle = 0;
 	int totalmoney = 0;
-	int rott = 0;
+	int spinState = 0;
 	public static int spincount = 0;
 
 	public GameObject BetAmount;
@@ -29,7 +29,7 @@ public class Spinit : MonoBehaviour {
 	int anglemax;
 	float multimoney;
 	int partnum;
-	int angll;
+	int angle;
 	// Use this for initialization
 	void Start () {
 		initall ();
@@ -67,7 +67,7 @@ public class Spinit : MonoBehaviour {
 		GetNo.GetComponent<TextMesh> ().text = "?";
 		// Opening the wheel resets it to idle, so a spin cut off by disabling the object is
 		// dropped without a payout.
-		rott = 2;
+		spinState = 2;
 
 
 
@@ -87,7 +87,7 @@ public class Spinit : MonoBehaviour {
 		if (spincount == 0) {
 			transform.parent.gameObject.SendMessage("NewAcheivement");
 		}
-		if (rott == 2) {
+		if (spinState == 2) {
 
 			// The bet is deducted and saved before the spin, so a spin that never finishes has
 			// already cost its bet.
@@ -112,7 +112,7 @@ public class Spinit : MonoBehaviour {
 				// reaches 14, then loses 0.0552 per frame. For example, starting at 6 it takes
 				// about 46 frames to speed up and about 254 frames to stop.
 				speed = 1.0f + Random.Range (4.0f, 8.0f);
-				rott = 0;
+				spinState = 0;
 
 
 
@@ -126,18 +126,18 @@ public class Spinit : MonoBehaviour {
 		GetNo.GetComponent<TextMesh> ().text = "?";
 		GetCoins.GetComponent<TextMesh>().text=" ??";
 	}
-	int getangle(int rr)
+	int getangle(int part)
 	{
 		
-		angll = ((360 / maxparts) * rr);
-		return angll;
+		angle = ((360 / maxparts) * part);
+		return angle;
 
 	}
- 	int getangle2(int tt)
+ 	int getangle2(int part)
 	{
 
-		angll =(360 / maxparts) * (tt+1);
-		return angll;
+		angle =(360 / maxparts) * (part+1);
+		return angle;
 	}
 	void changebet()
 	{
@@ -168,24 +168,24 @@ public class Spinit : MonoBehaviour {
 				
 			}
 		}
-		if (rott == 0) {
+		if (spinState == 0) {
 			SpinWheel.transform.Rotate (0, 0, -speed);
 			speed = speed+0.175f;
 			if(speed>=14.0f)
-			{rott=1;}
+			{spinState=1;}
 				
 		}
-		if (rott == 1) {
+		if (spinState == 1) {
 			SpinWheel.transform.Rotate (0, 0, -speed);
 			speed = speed-0.0552f;
 		}
 		
-			// The rott != 2 check means the payout runs once, on the frame the speed drops to zero
+			// The spinState != 2 check means the payout runs once, on the frame the speed drops to zero
 			// or below.
-			if (speed <= 0.0f && rott!=2) {
+			if (speed <= 0.0f && spinState!=2) {
 				print ("kkkkkkkkkkkkkkk");
 				speed = 0.0f;
-				rott= 2;
+				spinState= 2;
 			if(spincount<=1 && betAmount!=0)
 			{betAmount=minbetamt;}
 			multimoney= Calc.obj.getvalues();

@@ -63,7 +63,7 @@ public class TargetBoard : MonoBehaviour {
 			boosterIcons[i].SetActive (PlayerPrefs.GetInt (boosterFlags[i], 0) == 1);
 	}
 
-	public bool GetSaved_Notificationtatus () {
+	public bool GetSaved_NotificationStatus () {
 		return PlayerPrefs.GetInt ("notificationValue", 1) == 1;
 	}
 }

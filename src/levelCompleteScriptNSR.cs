@@ -64,8 +64,8 @@ public class levelCompleteScriptNSR : MonoBehaviour
 	public TextMesh levelTotalScore;
 	public TextMesh levelBestScore;
 
-	void yourScoreTween(int aa2){
-		levelTotalScore.text = "" + aa2;
+	void yourScoreTween(int score){
+		levelTotalScore.text = "" + score;
 	}
 	void Awake()
 	{
@@ -563,21 +563,21 @@ public class levelCompleteScriptNSR : MonoBehaviour
 		Debug.Log("----- starsInvoke 1 -----");
 		// Every star uses the starEffect1 prefab. Only the rotation changes per star. The copy is
 		// destroyed after 0.9 s.
-		GameObject aa =Instantiate(starEffect1, LCStar1.transform.position, Quaternion.Euler(79.07695f, 217.6167f, 140.8949f)) as GameObject;
-        Destroy(aa, 0.9f);
+		GameObject effect =Instantiate(starEffect1, LCStar1.transform.position, Quaternion.Euler(79.07695f, 217.6167f, 140.8949f)) as GameObject;
+        Destroy(effect, 0.9f);
 	}
 	void starsInvoke2()
 	{
 		Debug.Log("----- starsInvoke2 -----");
-		GameObject aa =Instantiate(starEffect1, new Vector3(LCStar2.transform.position.x, LCStar2.transform.position.y, LCStar2.transform.position.z), Quaternion.Euler(79.07149f, 232.4505f, 62.25821f)) as GameObject;
-        Destroy(aa, 0.9f);
+		GameObject effect =Instantiate(starEffect1, new Vector3(LCStar2.transform.position.x, LCStar2.transform.position.y, LCStar2.transform.position.z), Quaternion.Euler(79.07149f, 232.4505f, 62.25821f)) as GameObject;
+        Destroy(effect, 0.9f);
 	}
 	
 	void starsInvoke3()
 	{
 		Debug.Log("----- starsInvoke 3 -----");
-		GameObject aa =Instantiate(starEffect1, new Vector3(LCStar3.transform.position.x, LCStar3.transform.position.y, LCStar3.transform.position.z), Quaternion.Euler(79.0715f, 232.4506f, 187.3941f)) as GameObject;
-        Destroy(aa, 0.9f);
+		GameObject effect =Instantiate(starEffect1, new Vector3(LCStar3.transform.position.x, LCStar3.transform.position.y, LCStar3.transform.position.z), Quaternion.Euler(79.0715f, 232.4506f, 187.3941f)) as GameObject;
+        Destroy(effect, 0.9f);
 	}
 
 

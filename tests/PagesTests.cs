@@ -139,12 +139,12 @@ public class PagesTests : SceneTest
 		shown(false);
 		Application.LoadLevel("LevelSelection");
 		shown(false);
-		Assert.False(TargetBoard.obj.GetSaved_Notificationtatus());
+		Assert.False(TargetBoard.obj.GetSaved_NotificationStatus());
 		p.NotificationOn(); p.HintsOn();
 		shown(true);
 		Application.LoadLevel("LevelSelection");
 		shown(true);
-		Assert.True(TargetBoard.obj.GetSaved_Notificationtatus());
+		Assert.True(TargetBoard.obj.GetSaved_NotificationStatus());
 		Assert.Empty(Host.Errors);
 	}
 

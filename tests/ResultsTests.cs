@@ -247,10 +247,10 @@ public class ResultsTests : SceneTest, IDisposable
 	{
 		PlayerPrefs.SetInt(StoreManager.levelsUnlockedStr, 45);
 		gameConfigs.ForMobile = false;
-		GSConfig.CheckAchievments();
+		GSConfig.CheckAchievements();
 		Assert.Empty(Pgs.UnlockedAchievements);
 		gameConfigs.ForMobile = true;
-		GSConfig.CheckAchievments();
+		GSConfig.CheckAchievements();
 		// Levels 10, 20 and 40 are reached; 50 and on are not.
 		Assert.Equal(new[] { "YOUR_ACHIEVEMENT_ID_06", "YOUR_ACHIEVEMENT_ID_07", "YOUR_ACHIEVEMENT_ID_08" }, Pgs.UnlockedAchievements);
 

@@ -149,7 +149,7 @@ public class SocialTests : SceneTest
 		FB.Login(null);
 		menu.OpenPopup();
 		Host.Frame();
-		Assert.Equal(13, FBMainMenu.InvitionIds.Count);
+		Assert.Equal(13, FBMainMenu.InvitationIds.Count);
 		Assert.Empty(FBMainMenu.AskLifeIds);
 
 		Vector2 bounds = new Vector2(0, -1);
@@ -163,7 +163,7 @@ public class SocialTests : SceneTest
 		Tap(selectAll);
 		Assert.Empty(FBMainMenu.AskLifeIds);
 		Assert.Equal("Select All", selectAll.SelectText.text);
-		Assert.Equal(13, FBMainMenu.InvitionIds.Count);
+		Assert.Equal(13, FBMainMenu.InvitationIds.Count);
 
 		areas[0].transform.localPosition = new Vector3(0, 3, 0);
 		Tap(tabs[0]);

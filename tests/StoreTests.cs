@@ -18,7 +18,7 @@ public class StoreTests : SceneTest
 		GoogleIAB.Products.Clear();
 		Spinit.spincount = 0;
 		Spinit.betAmount = 0;
-		BribeviaLogoAnim.isSkipLeelbtn = false;
+		BribeviaLogoAnim.isSkipLevelBtn = false;
 	}
 
 	// Sets a script's empty object and engine-component fields, as the scene file does.
@@ -342,7 +342,7 @@ public class StoreTests : SceneTest
 	{
 		Load("Logo", () => { Add<ShuffleAnimation>("Shuffle"); Base(); });
 		Host.Frame();
-		Assert.True(BribeviaLogoAnim.isSkipLeelbtn);
+		Assert.True(BribeviaLogoAnim.isSkipLevelBtn);
 		Game();
 		Assert.True(popups.skipmoveBtn.activeSelf);
 		Assert.True(popups.skiptimeBtn.activeSelf);
