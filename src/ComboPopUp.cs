@@ -14,7 +14,7 @@ public class ComboPopUp : MonoBehaviour {
 	public static bool IsColorBombUsed=false;
 	void Start () {
 		obj=this;
-		combotxt=gameObject.GetComponent<TextMesh>() as TextMesh;
+		combotxt=gameObject.GetComponent<TextMesh>();
 		newSize = Vector3.Scale(oriScale,(new Vector3(2.3f,2.3f,2.3f)));
 	}
 	/// <summary>

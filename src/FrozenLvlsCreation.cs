@@ -581,7 +581,7 @@ public class FrozenLvlsCreation : MonoBehaviour
             if (PlayFabHandler.Instance && FB.IsLoggedIn)
             {
                
-                PlayFabHandler.Instance.SetPlayerData(new string[] { StoreManager.levelstarsStr }, new string[] { tempString.ToString() });
+                PlayFabHandler.Instance.SetPlayerData(new string[] { StoreManager.levelstarsStr }, new string[] { tempString });
             }
 
         }

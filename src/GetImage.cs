@@ -29,7 +29,7 @@ public class GetImage : MonoBehaviour
 		WWW www = new WWW (ImageURL);
 		yield return www;
 
-		FriendImg.material.mainTexture = (Texture)www.texture;
+		FriendImg.material.mainTexture = www.texture;
 
 		if (www.error == null && !FBMainMenu.friendImages.ContainsKey (ID)) {			
 			FBMainMenu.friendImages.Add (ID, www.texture);
@@ -39,7 +39,7 @@ public class GetImage : MonoBehaviour
 	public void SetProfilePicture ()
 	{
 		SetDefaults ();
-		Texture iTexture = new Texture ();	
+		Texture iTexture;	
 
 		if (FBMainMenu.friendImages.TryGetValue (ID, out iTexture)) {				
 			FriendImg.material.mainTexture = iTexture;

@@ -81,8 +81,7 @@ public class LcFBShare : MonoBehaviour {
          FrndScoreText.text = score ;
          MyscoreTxt.text = SliderControlHorizontal.CurrentPlayerLevelScore.ToString() ;
 
-            string firstName = string.Empty;
-            firstName = GameStateManager.Username;
+            string firstName = GameStateManager.Username;
             // Only the first word of each name is shown; a name without spaces shows whole.
             myName.text = firstName.Split(' ')[0];
             beatedName.text = beatedname.Split(' ')[0];

@@ -93,15 +93,13 @@ public class LevelSelection : MonoBehaviour {
 
 				if(child.name != "lava"){
 					clone[i].name = i.ToString();
-					int t = int.Parse(clone[i].name);
-					int t2 = int.Parse(i.ToString());
 					
 					for (int j = 0; j < child.childCount; j++)
 					{
 						Transform grandChild = child.GetChild(j);
 						// Buttons get their global level number: prefab 2 with 10 buttons gives 21
 						// to 30. This needs child.name to parse as an integer.
-						int levelNumber =  int.Parse(child.name.ToString())*totalobjectsinprefab +(j+1);
+						int levelNumber =  int.Parse(child.name)*totalobjectsinprefab +(j+1);
 						grandChild.name = levelNumber.ToString();
 					}
 				}

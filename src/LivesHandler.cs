@@ -10,7 +10,7 @@ public class LivesHandler : MonoBehaviour
 
 	void Start ()
 	{
-		CurrentObj = ((Renderer)this.transform.GetComponent<Renderer> ());
+		CurrentObj = this.transform.GetComponent<Renderer> ();
 		SendAcceptTexture = new Texture[]{
 			this.GetComponent<Renderer>().material.mainTexture,
 			AcceptTexture

@@ -292,7 +292,7 @@ public class PopUpNavigator : MonoBehaviour {
 				for (int i = 0; i<savedStringArray.Length; i++) {
 					savedString += savedStringArray[i];
 				}
-				PlayerPrefs.SetString(StoreManager.levelstarsStr, savedString.ToString());	
+				PlayerPrefs.SetString(StoreManager.levelstarsStr, savedString);	
 			}
 			else if(bar.barDisplay > 35)
 			{
@@ -305,7 +305,7 @@ public class PopUpNavigator : MonoBehaviour {
 				for (int i = 0; i<savedStringArray.Length; i++) {
 					savedString += savedStringArray[i];
 				}
-				PlayerPrefs.SetString(StoreManager.levelstarsStr, savedString.ToString());
+				PlayerPrefs.SetString(StoreManager.levelstarsStr, savedString);
 			}
 			else
 			{
@@ -318,12 +318,12 @@ public class PopUpNavigator : MonoBehaviour {
 				for (int i = 0; i<savedStringArray.Length; i++) {
 					savedString += savedStringArray[i];
 				}
-				PlayerPrefs.SetString(StoreManager.levelstarsStr, savedString.ToString());
+				PlayerPrefs.SetString(StoreManager.levelstarsStr, savedString);
 			}
 			// The online copy is written only for a player signed in with Facebook while a PlayFab
 			// handler exists.
 			if(PlayFabHandler.Instance != null && FB.IsLoggedIn){
-				PlayFabHandler.Instance.SetPlayerData(new string[]{StoreManager.levelstarsStr}, new string[]{savedString.ToString()});
+				PlayFabHandler.Instance.SetPlayerData(new string[]{StoreManager.levelstarsStr}, new string[]{savedString});
 			}
 		}
 

@@ -507,7 +507,6 @@ public class SettingPageAnim : MonoBehaviour
         musicOnBtn.SetActive(false);
         musicOffBtn.SetActive(true);
         SETTINGUTILS.music = false;
-        SETTINGUTILS.music = false;
         SETTINGUTILS.saveMusicKey();
         RPlayer.obj.DisableMusic();
     }

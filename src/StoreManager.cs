@@ -39,7 +39,6 @@ public class StoreManager : MonoBehaviour {
 	public static int isBooster3_selected=0;
 
 	private static int coins = 0;
-	private static bool temp;
 	private static string prev_saved_key = "PastryMania";
 	public static string KEY_COINS = "GAMEKEY4COINS";
 	

@@ -48,7 +48,7 @@ public class bar : MonoBehaviour {
 	void YellowCir(){
 		YellowCircle.transform.position = Stars[index].transform.position;
 		iTween.ScaleTo (YellowCircle, iTween.Hash ("scale", Vector3.one*3, "time", .5f, "delay", 0f, "islocal", true));
-		iTween.ScaleTo (YellowCircle, iTween.Hash ("scale", Vector3.zero*3, "time", .5f,"delay", .5f, "islocal", true));
+		iTween.ScaleTo (YellowCircle, iTween.Hash ("scale", Vector3.zero, "time", .5f,"delay", .5f, "islocal", true));
 	}
 	
 	void OneStar () {

@@ -73,7 +73,6 @@ public class levelCompleteScriptNSR : MonoBehaviour
 		boosterUnlocked=false;
 		shareOnNextBtn = false;
 		IsFBscoreBeated = false;
-		int k = 0;
 
 		if (!LController.ChallengeMode) {
 			// Outside challenge mode, the share option starts ticked only on every tenth level
@@ -131,7 +130,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 		// Counts the shown score up from 0 to gm.score over 1.2 s, after a 1 s delay. The value
 		// goes through its string form so int.Parse gets a whole number. yourScoreTween receives
 		// each step.
-		iTween.ValueTo(gameObject, iTween.Hash("from", (int)(0), "to", int.Parse(gm.score.ToString()), "time", 1.2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween", "easetype", iTween.EaseType.linear,"delay",1));
+		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", int.Parse(gm.score.ToString()), "time", 1.2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween", "easetype", iTween.EaseType.linear,"delay",1));
 	
 		iTween.ScaleTo(levelComClose.gameObject, iTween.Hash("x", 1f, "y", 1f, "time", 1, "delay", 2, "easetype", iTween.EaseType.easeOutElastic));
 		iTween.FadeTo(levelComClose, iTween.Hash("alpha", 1, "time", 0.5, "delay", 2, "easetype", "easeincubic"));
@@ -569,14 +568,14 @@ public class levelCompleteScriptNSR : MonoBehaviour
 	void starsInvoke2()
 	{
 		Debug.Log("----- starsInvoke2 -----");
-		GameObject effect =Instantiate(starEffect1, new Vector3(LCStar2.transform.position.x, LCStar2.transform.position.y, LCStar2.transform.position.z), Quaternion.Euler(79.07149f, 232.4505f, 62.25821f)) as GameObject;
+		GameObject effect =Instantiate(starEffect1, LCStar2.transform.position, Quaternion.Euler(79.07149f, 232.4505f, 62.25821f)) as GameObject;
         Destroy(effect, 0.9f);
 	}
 	
 	void starsInvoke3()
 	{
 		Debug.Log("----- starsInvoke 3 -----");
-		GameObject effect =Instantiate(starEffect1, new Vector3(LCStar3.transform.position.x, LCStar3.transform.position.y, LCStar3.transform.position.z), Quaternion.Euler(79.0715f, 232.4506f, 187.3941f)) as GameObject;
+		GameObject effect =Instantiate(starEffect1, LCStar3.transform.position, Quaternion.Euler(79.0715f, 232.4506f, 187.3941f)) as GameObject;
         Destroy(effect, 0.9f);
 	}
 
