@@ -11,11 +11,11 @@ public class RefillLives : MonoBehaviour
 	void AfterClick()
 	{
 		// Refills only below 5 lives. At 5 or more, a click only plays the punch effect.
-		if(PlayerPrefs.GetInt("GameLifes") < 5)
+		if(PlayerPrefs.GetInt("GameLifes") < CountTimer.MaxLives)
 		{
 			// Buys 5 lives for 100 coins. If the deduction fails, the life page closes and the
 			// store opens 1.5 seconds later.
-			if(StoreManager.CHECK_COINS_AND_DEDUCT(100))
+			if(StoreManager.CHECK_COINS_AND_DEDUCT(StoreManager.life_amt))
 			{
 				CountTimer.Instance.AddLives (5);
 			}

@@ -217,7 +217,7 @@ public class SettingPageAnim : MonoBehaviour
 
         // The earn-coins image shows only while the key is still 0, which is also its value when
         // the key is missing.
-        if (PlayerPrefs.GetInt("FBLoginForFirstTime", 0) == 0)
+        if (PlayerPrefs.GetInt(StoreManager.FBLOGIN_FIRSTTIME, 0) == 0)
             earnCoinsImg.SetActive(true);
         else
             earnCoinsImg.SetActive(false);

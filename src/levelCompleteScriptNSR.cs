@@ -143,7 +143,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 		
 		// Before the first Facebook login, the connect button sits lower at y -5.1 and the
 		// earn-coins badge scales in. Otherwise it sits at -4.8 with no badge.
-		if(PlayerPrefs.GetInt("FBLoginForFirstTime",0)==0){
+		if(PlayerPrefs.GetInt(StoreManager.FBLOGIN_FIRSTTIME,0)==0){
 			LCFConnectBtn.transform.position=new Vector3(0,-5.1f,LCFConnectBtn.transform.position.z);
 			iTween.ScaleTo(LCEarnCoins, iTween.Hash("x", 1.2f, "y", 1.2f, "time", 1,"delay",3, "easetype", "easeOutBack","islocal",true));
 		}
@@ -167,17 +167,17 @@ public class levelCompleteScriptNSR : MonoBehaviour
 		Debug.Log("----- levelNumber:::" + MironoLevelParserXML.currentLevel);
 		lvlNumber.text = "Level " + MironoLevelParserXML.currentLevel;
 		if (!LController.ChallengeMode) {
-			High_Score = PlayerPrefsX.GetIntArray("HighScore", 0, FrozenLvlsCreation.totallevels);
+			High_Score = PlayerPrefsX.GetIntArray(StoreManager.BEST_SCORES, 0, FrozenLvlsCreation.totallevels);
 			SetHighScoresOnUpdate();
 			// Index is currentLevel - 1 because High_Score is zero-based and levels start at 1;
 			// level 1 is slot 0. This block only runs outside challenge mode, so the repeated
 			// ChallengeMode test here is always true.
 			if (High_Score[MironoLevelParserXML.currentLevel - 1] < JMFUtils.gm.score && !LController.ChallengeMode) {
 				High_Score[MironoLevelParserXML.currentLevel - 1] = (int)(JMFUtils.gm.score);
-				PlayerPrefsX.SetIntArray("HighScore", High_Score);
+				PlayerPrefsX.SetIntArray(StoreManager.BEST_SCORES, High_Score);
 				// Reads the array back so High_Score holds what PlayerPrefsX stored; the PlayFab
 				// key "level"+N then carries that stored best.
-				High_Score = PlayerPrefsX.GetIntArray("HighScore");
+				High_Score = PlayerPrefsX.GetIntArray(StoreManager.BEST_SCORES);
 				PlayFabHandler.Instance.SetPlayerData(new[] { "level" + MironoLevelParserXML.currentLevel }, new[] { "" + High_Score[MironoLevelParserXML.currentLevel - 1] });
 			}
 			SliderControlHorizontal.CurrentPlayerLevelScore = (int)(JMFUtils.gm.score);
@@ -256,8 +256,8 @@ public class levelCompleteScriptNSR : MonoBehaviour
 					newLevelHighScore [i] = 0;
 				}
 			}
-			PlayerPrefsX.SetIntArray("HighScore", newLevelHighScore);
-			High_Score = PlayerPrefsX.GetIntArray("HighScore");
+			PlayerPrefsX.SetIntArray(StoreManager.BEST_SCORES, newLevelHighScore);
+			High_Score = PlayerPrefsX.GetIntArray(StoreManager.BEST_SCORES);
 		}
 	}
 
@@ -302,45 +302,45 @@ public class levelCompleteScriptNSR : MonoBehaviour
 	//check unlock
 	public void checkUnlock()
 	{
-		Debug.Log("-------- check unlock lvlno::"+TargetBoard.obj.LevelNo+"::loly unlockLevel::"+5);
+		Debug.Log("-------- check unlock lvlno::"+TargetBoard.obj.LevelNo+"::loly unlockLevel::"+StoreManager.LOLIPOP_UNLOCK_LVL);
 		// Unlocks a booster the first time its level is completed: 5, 7, 9, 11 and 12. The
 		// PlayerPrefs flag stops a replay from showing it again. boosterUnlocked is only set when
 		// a flag was newly set.
 		switch(TargetBoard.obj.LevelNo)
 		{
-		case 5:
-			if (PlayerPrefs.GetInt ("IsLolipopUnlocked", 0) == 0) {
-				PlayerPrefs.SetInt ("IsLolipopUnlocked", 1);
+		case StoreManager.LOLIPOP_UNLOCK_LVL:
+			if (PlayerPrefs.GetInt (StoreManager.LOLIPOP_UNLOCK_LVL_STR, 0) == 0) {
+				PlayerPrefs.SetInt (StoreManager.LOLIPOP_UNLOCK_LVL_STR, 1);
 				print ("--- showing lolypop booster");
 				boosterUnlocked = true;
 			}
 			break;
-		case 7:
-			if(PlayerPrefs.GetInt("IsChacoplusUnlocked",0)==0)
+		case StoreManager.CHACOPLUS_UNLOCK_LVL:
+			if(PlayerPrefs.GetInt(StoreManager.CHACOPLUS_UNLOCK_LVL_STR,0)==0)
 			{
-				PlayerPrefs.SetInt("IsChacoplusUnlocked",1);
+				PlayerPrefs.SetInt(StoreManager.CHACOPLUS_UNLOCK_LVL_STR,1);
 				print("------ showing chocoplus power");
 				boosterUnlocked=true;
 			}
 			break;
-		case 11:
-			if(PlayerPrefs.GetInt("IsMagicUnlocked",0)==0)
+		case StoreManager.MAGIC_UNLOCK_LVL:
+			if(PlayerPrefs.GetInt(StoreManager.MAGIC_UNLOCK_LVL_STR,0)==0)
 			{
-				PlayerPrefs.SetInt("IsMagicUnlocked",1);
+				PlayerPrefs.SetInt(StoreManager.MAGIC_UNLOCK_LVL_STR,1);
 				boosterUnlocked = true;
 			}
 			break;
-		case 12:
-			if(PlayerPrefs.GetInt("IsSwapUnlocked",0)==0)
+		case StoreManager.SWAP_UNLOCK_LVL:
+			if(PlayerPrefs.GetInt(StoreManager.SWAP_UNLOCK_LVL_STR,0)==0)
 			{
-				PlayerPrefs.SetInt("IsSwapUnlocked",1);
+				PlayerPrefs.SetInt(StoreManager.SWAP_UNLOCK_LVL_STR,1);
 				boosterUnlocked = true;
 			}
 			break;
-		case 9:
-			if(PlayerPrefs.GetInt("IsGridUnlocked",0)==0)
+		case StoreManager.GRID_UNLOCK_LVL:
+			if(PlayerPrefs.GetInt(StoreManager.GRID_UNLOCK_LVL_STR,0)==0)
 			{
-				PlayerPrefs.SetInt("IsGridUnlocked",1);
+				PlayerPrefs.SetInt(StoreManager.GRID_UNLOCK_LVL_STR,1);
 				boosterUnlocked = true;
 			}
 			break;
@@ -349,11 +349,11 @@ public class levelCompleteScriptNSR : MonoBehaviour
 	  
 	public void showUnlockBooster()
 	{
-		Debug.Log("-------- check unlock lvlno::"+TargetBoard.obj.LevelNo+"::loly unlockLevel::"+5);
+		Debug.Log("-------- check unlock lvlno::"+TargetBoard.obj.LevelNo+"::loly unlockLevel::"+StoreManager.LOLIPOP_UNLOCK_LVL);
 		// Plays the reveal by level number alone and does not look at the unlock flags. Callers
 		// should check boosterUnlocked first so a replay does not show it again.
 		switch(TargetBoard.obj.LevelNo)
-		{case 5:
+		{case StoreManager.LOLIPOP_UNLOCK_LVL:
 			print("--- showing lolypop booster");
 			
 			iTween.ScaleTo (boosterUnlockClose, iTween.Hash ("x", (1), "y", (1), "time", 0.3f, "easetype", iTween.EaseType.spring));
@@ -362,7 +362,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 			Invoke ("showBoosterBackEffect", 0);
 			
 			break;
-		case 7:
+		case StoreManager.CHACOPLUS_UNLOCK_LVL:
 			
 			print("------ showing chocoplus power");
 			iTween.ScaleTo (boosterUnlockClose, iTween.Hash ("x", (1), "y", (1), "time", 0.3f, "easetype", iTween.EaseType.spring));
@@ -372,7 +372,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 			Invoke ("showBoosterBackEffect", 0);
 			
 			break;
-		case 11:
+		case StoreManager.MAGIC_UNLOCK_LVL:
 			iTween.ScaleTo (boosterUnlockClose, iTween.Hash ("x", (1), "y", (1), "time", 0.3f, "easetype", iTween.EaseType.spring));
 			iTween.ScaleTo (magic_pwr, iTween.Hash ("x", (1), "y", (1), "time", 0.4f,"delay",0.1f, "easetype", iTween.EaseType.spring));
 			//show unlock power
@@ -380,7 +380,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 			Invoke ("showBoosterBackEffect", 0);
 			
 			break;
-		case 12:
+		case StoreManager.SWAP_UNLOCK_LVL:
 			
 			iTween.ScaleTo (boosterUnlockClose, iTween.Hash ("x", (1), "y", (1), "time", 0.3f, "easetype", iTween.EaseType.spring));
 			iTween.ScaleTo (swap_pwr, iTween.Hash ("x", (1), "y", (1), "time", 0.4f,"delay",0.1f, "easetype", iTween.EaseType.spring));
@@ -389,7 +389,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 			Invoke ("showBoosterBackEffect", 0);
 			
 			break;
-		case 9:
+		case StoreManager.GRID_UNLOCK_LVL:
 			
 			iTween.ScaleTo (boosterUnlockClose, iTween.Hash ("x", (1), "y", (1), "time", 0.3f, "easetype", iTween.EaseType.spring));
 			iTween.ScaleTo (grid_pwr, iTween.Hash ("x", (1), "y", (1), "time", 0.4f,"delay",0.1f, "easetype", iTween.EaseType.spring));

@@ -52,7 +52,7 @@ public class levelFailedScriptNSR : MonoBehaviour
 
         // First-time players get the connect button slightly lower and an animated earn-coins
         // prompt.
-        if (PlayerPrefs.GetInt("FBLoginForFirstTime", 0) == 0)
+        if (PlayerPrefs.GetInt(StoreManager.FBLOGIN_FIRSTTIME, 0) == 0)
         {
             fconnectBtn.transform.position = new Vector3(0, -5.1f, fconnectBtn.transform.position.z);
             iTween.ScaleTo(LFEarnCoins, iTween.Hash("x", 1.2f, "y", 1.2f, "time", 1, "delay", 3, "easetype", "easeOutBack", "islocal", true));
@@ -72,7 +72,7 @@ public class levelFailedScriptNSR : MonoBehaviour
         // Challenge levels (1000 and up) keep no best score, as on the level complete screen.
         if (!LController.ChallengeMode) {
         // Loads the per-level best scores, one slot per level, indexed by level number minus one.
-        High_Score = PlayerPrefsX.GetIntArray("HighScore", 0, FrozenLvlsCreation.totallevels);
+        High_Score = PlayerPrefsX.GetIntArray(StoreManager.BEST_SCORES, 0, FrozenLvlsCreation.totallevels);
 
         // Must run before the index below, so the array is at least totallevels long even after
         // levels were added.
@@ -81,9 +81,9 @@ public class levelFailedScriptNSR : MonoBehaviour
         if (High_Score[MironoLevelParserXML.currentLevel - 1] < JMFUtils.gm.score)
         {
             High_Score[MironoLevelParserXML.currentLevel - 1] = (int)JMFUtils.gm.score;
-            PlayerPrefsX.SetIntArray("HighScore", High_Score);
+            PlayerPrefsX.SetIntArray(StoreManager.BEST_SCORES, High_Score);
             // Reread so the field matches what was stored.
-            High_Score = PlayerPrefsX.GetIntArray("HighScore");
+            High_Score = PlayerPrefsX.GetIntArray(StoreManager.BEST_SCORES);
         }
         print("My Current level Best score : " + MironoLevelParserXML.currentLevel + " : " + High_Score[MironoLevelParserXML.currentLevel - 1]);
         print("All High Scores : " + High_Score);
@@ -174,8 +174,8 @@ public class levelFailedScriptNSR : MonoBehaviour
                 }
             }
 
-            PlayerPrefsX.SetIntArray("HighScore", temp);
-            High_Score = PlayerPrefsX.GetIntArray("HighScore");
+            PlayerPrefsX.SetIntArray(StoreManager.BEST_SCORES, temp);
+            High_Score = PlayerPrefsX.GetIntArray(StoreManager.BEST_SCORES);
         }
     }
     void scaleIn(){
