@@ -428,7 +428,7 @@ public class levelCompleteScriptNSR : MonoBehaviour
 	void showBuyedBooster()
 	{
 		iTween.MoveTo(GameObject.Find("congratsBoosterUnlocked").gameObject,iTween.Hash("y",1.321602,"time",0.1,"delay",0,"easetype","easeOutBack","isLocal",true));
-		iTween.ScaleTo(GameObject.Find("congratsBoosterUnlocked").gameObject,iTween.Hash("x",0.1636607f,"y",0.1636607f,"time",2.5f,"delay",0.2,"easetype","easeOutElasticJalteria"));
+		iTween.ScaleTo(GameObject.Find("congratsBoosterUnlocked").gameObject,iTween.Hash("x",0.1636607f,"y",0.1636607f,"time",2.5f,"delay",0.2,"easetype","easeOutElastic"));
 		iTween.FadeTo(GameObject.Find("congratsBoosterUnlocked").gameObject,iTween.Hash("alpha",1,"time",0.3,"delay",0.2,"easetype","easeincubic"));
 	}
 	void FBScaleIn()
